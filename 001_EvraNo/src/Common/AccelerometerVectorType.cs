@@ -1,0 +1,10 @@
+namespace EvraNo.Common
+{
+    public enum AccelerometerVectorType
+    {
+        Gravity = 0,
+
+        Front = 1,
+    }
+
+}

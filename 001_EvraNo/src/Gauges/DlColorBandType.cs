@@ -1,0 +1,11 @@
+namespace EvraNo.Gauges
+{
+    public enum DlColorBandType
+    {
+        GreaterThan,
+
+        LessThan,
+
+        FixedRange,
+    };
+}

@@ -1,0 +1,15 @@
+namespace EvraNo.Gauges
+{ 
+    public enum DlGaugeOptionCategory
+    {
+        Title,
+        Subtitle,
+        DialGauge,
+        Frame,
+        Face,
+
+        TickMarks,
+        Pointer,
+        DigitalDisplay, // LCD
+    }
+}

@@ -1,0 +1,17 @@
+namespace EvraNo.Graphics
+{
+    public enum DlPaintType
+    {
+
+        SolidColor,
+
+
+        Image,
+
+
+        Pattern,
+
+
+        ThemePaint
+    }
+}

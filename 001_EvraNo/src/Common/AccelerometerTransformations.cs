@@ -78,9 +78,9 @@ namespace EvraNo.Common
 
             double dotProduct = this.Gravity.Dot(this.Front);
 
-            // If the proposed front points largely along gravity, the cross product below would be
+            // If the proposed front points largely along or against gravity, the cross product below would be
             // near zero, so the alternate front is used.
-            if (dotProduct > 0.5)
+            if (Math.Abs(dotProduct) > 0.5)
             {
                 this.Front = AlternateFront;
             }

@@ -519,8 +519,8 @@ namespace EvraNo.Common
             UnitCategory.speed,
             "miles per second",
             "mi/s",
-            (d) => d / 0.00062131,
-            (d) => d * 0.00062131
+            (d) => d / 0.000621371,
+            (d) => d * 0.000621371
         );
         public static readonly Unit Speed_MilesPerMinute = new Unit(
             UnitId.Speed_MilesPerMinute,
@@ -2062,7 +2062,7 @@ namespace EvraNo.Common
             "Cubic centimeters per minute",
             "cm³/min",
             (d) => d * 0.0000166667,
-            (d) => d / 0.0000166670
+            (d) => d / 0.0000166667
         );
         public static readonly Unit VolumeFlowRate_CubicCentimetersPerHour = new Unit(
             UnitId.VolumeFlowRate_CubicCentimetersPerHour,

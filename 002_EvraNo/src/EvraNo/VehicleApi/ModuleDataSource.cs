@@ -546,6 +546,15 @@ namespace EvraNo.VehicleApi
 			return "UNKNOWN_" + IdString.ToUpper().Replace('-', '_');
 		}
 
+		/// <summary>
+		/// MasterPidInfoList keys that the calculated values read.
+		/// </summary>
+		public class PidKey
+		{
+			public const uint VehicleSpeed = 10105;
+			public const uint MafAirFlow = 10009;
+		}
+
 		//Statics
 		private enum ModuleProtocolEnum
 		{
@@ -625,20 +634,20 @@ namespace EvraNo.VehicleApi
 			/**
 			 * Lite PIDs
 			 */
-			{ 10033, new VehiclePidInfo(new EvraNo.DataSource.DataItemInfo(null, DataType.ENGINE_SPEED, 10033, "Engine Speed", Common.Unit.RotationalSpeed_RevolutionsPerMinute, max: 7000.0), VehiclePidType.generic_obdii, VehicleProtocol.OBDII, 0, 0x7DF, 0x7E8, 0x00, 0x0C, 0x00, 0x02, VehiclePidScalingType.Unm, (Raw) => Raw / 4) },
+			{ 10033, new VehiclePidInfo(new EvraNo.DataSource.DataItemInfo(null, DataType.ENGINE_SPEED, 10033, "Engine Speed", Common.Unit.RotationalSpeed_RevolutionsPerMinute, max: 7000.0), VehiclePidType.generic_obdii, VehicleProtocol.OBDII, 0, 0x7DF, 0x7E8, 0x00, 0x0C, 0x00, 0x02, VehiclePidScalingType.Unm, (Raw) => Raw / 4.0) },
 			{ 10051, new VehiclePidInfo(new EvraNo.DataSource.DataItemInfo(null, DataType.ENGINE_MANIFOLD_PRESSURE, 10051, "Manifold Absolute Pressure", Common.Unit.Pressure_KiloPascals, max: 200), VehiclePidType.generic_obdii, VehicleProtocol.OBDII, 0, 0x7DF, 0x7E8, 0x00, 0x0B, 0x00, 0x01, VehiclePidScalingType.Unm, (Raw) => Raw) },
 			{ 10105, new VehiclePidInfo(new EvraNo.DataSource.DataItemInfo(null, DataType.VEHICLE_SPEED, 10105, "Vehicle Speed", Common.Unit.Speed_KilometersPerHour, max: 200), VehiclePidType.generic_obdii, VehicleProtocol.OBDII, 0, 0x7DF, 0x7E8, 0x00, 0x0D, 0x00, 0x01, VehiclePidScalingType.Unm, (Raw) => Raw) },
-			{ 10096, new VehiclePidInfo(new EvraNo.DataSource.DataItemInfo(null, DataType.ENGINE_THROTTLE_POSITION, 10096, "Relative Throttle Position", Common.Unit.Percent), VehiclePidType.generic_obdii, VehicleProtocol.OBDII, 0, 0x7DF, 0x7E8, 0x00, 0x45, 0x00, 0x01, VehiclePidScalingType.Unm, (Raw) => Raw * 100 / 255) },
-			{ 10006, new VehiclePidInfo(new EvraNo.DataSource.DataItemInfo(null, DataType.UNKNOWN, 10006, "Accelerator Pedal Position", Common.Unit.Percent), VehiclePidType.generic_obdii, VehicleProtocol.OBDII, 0, 0x7DF, 0x7E8, 0x00, 0x49, 0x00, 0x01, VehiclePidScalingType.Unm, (Raw) => Raw * 100 / 255) },
+			{ 10096, new VehiclePidInfo(new EvraNo.DataSource.DataItemInfo(null, DataType.ENGINE_THROTTLE_POSITION, 10096, "Relative Throttle Position", Common.Unit.Percent), VehiclePidType.generic_obdii, VehicleProtocol.OBDII, 0, 0x7DF, 0x7E8, 0x00, 0x45, 0x00, 0x01, VehiclePidScalingType.Unm, (Raw) => Raw * 100.0 / 255) },
+			{ 10006, new VehiclePidInfo(new EvraNo.DataSource.DataItemInfo(null, DataType.UNKNOWN, 10006, "Accelerator Pedal Position", Common.Unit.Percent), VehiclePidType.generic_obdii, VehicleProtocol.OBDII, 0, 0x7DF, 0x7E8, 0x00, 0x49, 0x00, 0x01, VehiclePidScalingType.Unm, (Raw) => Raw * 100.0 / 255) },
 
 			/**
 			 * Standard OBDII PIDs
 			 */
-			{ 10009, new VehiclePidInfo(new EvraNo.DataSource.DataItemInfo(null, DataType.ENGINE_MASS_AIR_FLOW, 10009, "Mass air flow rate", Common.Unit.MassFlowRate_GramsPerSecond, 0, 50, 100), VehiclePidType.generic_obdii, VehicleProtocol.OBDII, 0, 0x7DF, 0x7E8, 0x00, 0x10, 0x00, 0x02, VehiclePidScalingType.Unm, (Raw) => Raw / 100) },
-			{ 10002, new VehiclePidInfo(new EvraNo.DataSource.DataItemInfo(null, DataType.UNKNOWN, 10002, "Absolute Engine Load", Common.Unit.Percent), VehiclePidType.generic_obdii, VehicleProtocol.OBDII, 0, 0x7DF, 0x7E8, 0x00, 0x43, 0x00, 0x01, VehiclePidScalingType.Unm, (Raw) => Raw * 100 / 255) },
+			{ 10009, new VehiclePidInfo(new EvraNo.DataSource.DataItemInfo(null, DataType.ENGINE_MASS_AIR_FLOW, 10009, "Mass air flow rate", Common.Unit.MassFlowRate_GramsPerSecond, 0, 50, 100), VehiclePidType.generic_obdii, VehicleProtocol.OBDII, 0, 0x7DF, 0x7E8, 0x00, 0x10, 0x00, 0x02, VehiclePidScalingType.Unm, (Raw) => Raw / 100.0) },
+			{ 10002, new VehiclePidInfo(new EvraNo.DataSource.DataItemInfo(null, DataType.UNKNOWN, 10002, "Absolute Engine Load", Common.Unit.Percent), VehiclePidType.generic_obdii, VehicleProtocol.OBDII, 0, 0x7DF, 0x7E8, 0x00, 0x43, 0x00, 0x02, VehiclePidScalingType.Unm, (Raw) => Raw * 100.0 / 255) },
 			{ 10034, new VehiclePidInfo(new EvraNo.DataSource.DataItemInfo(null, DataType.ENGINE_COOLANT_TEMPERATURE, 10034, "Engine Coolant Temperature", Common.Unit.Temperature_DegreesCelsius, 0, 0, 100), VehiclePidType.generic_obdii, VehicleProtocol.OBDII, 0, 0x7DF, 0x7E8, 0x00, 0x05, 0x00, 0x01, VehiclePidScalingType.Unm, (Raw) => Raw - 40.0) },
 			{ 10050, new VehiclePidInfo(new EvraNo.DataSource.DataItemInfo(null, DataType.ENGINE_INTAKE_AIR_TEMPERATURE, 10050, "Intake Air Temperature", Common.Unit.Temperature_DegreesCelsius, max: 100), VehiclePidType.generic_obdii, VehicleProtocol.OBDII, 0, 0x7DF, 0x7E8, 0x00, 0x0F, 0x00, 0x01, VehiclePidScalingType.Unm, (Raw) => Raw - 40.0) },
-			{ 10049, new VehiclePidInfo(new EvraNo.DataSource.DataItemInfo(null, DataType.UNKNOWN, 10049, "Ignition Timing Advance", Common.Unit.Temperature_DegreesCelsius, max: 100), VehiclePidType.generic_obdii, VehicleProtocol.OBDII, 0, 0x7DF, 0x7E8, 0x00, 0x0E, 0x00, 0x01, VehiclePidScalingType.Unm, (Raw) => Raw * 0.5 - 64) }
+			{ 10049, new VehiclePidInfo(new EvraNo.DataSource.DataItemInfo(null, DataType.UNKNOWN, 10049, "Ignition Timing Advance", Common.Unit.Angle_Degrees, max: 100), VehiclePidType.generic_obdii, VehicleProtocol.OBDII, 0, 0x7DF, 0x7E8, 0x00, 0x0E, 0x00, 0x01, VehiclePidScalingType.Unm, (Raw) => Raw * 0.5 - 64) }
 		};
 
 		//ModulePingMode.Obdii

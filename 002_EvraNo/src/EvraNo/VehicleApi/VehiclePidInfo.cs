@@ -36,8 +36,8 @@ namespace EvraNo.VehicleApi {
 		public VehiclePidInfo(DataItemInfo dataItemInfo, VehiclePidType pidType, VehicleProtocol protocol, uint flags,
 			uint sendAddress, uint recvAddress, uint altRecvAddress, uint pidNumber,
 			uint byteOffset, uint byteSize,
-			VehiclePidScalingType scalingType, ScalingFunction scalingFunc, ScalingEnumLookup scalingLookup,
-			object manufacturerSpecificData) : base(dataItemInfo) {
+			VehiclePidScalingType scalingType, ScalingFunction scalingFunc, ScalingEnumLookup scalingLookup = null,
+			object manufacturerSpecificData = null) : base(dataItemInfo) {
 
 			PidType = pidType;
 			Protocol = protocol;

@@ -1,0 +1,10 @@
+using System;
+
+namespace EvraNo.VehicleApi
+{
+    [Flags]
+    public enum ChannelFlags : uint
+    {
+        None = 0,
+    }
+}

@@ -1,0 +1,10 @@
+namespace EvraNo.VehicleApi
+{
+    public enum VehicleError
+    {
+        None = 0,
+        NotImplemented,
+        InvalidChannel,
+        ChannelLimitExceeded,
+    }
+}

@@ -1,0 +1,9 @@
+namespace EvraNo.VehicleApi
+{
+    public enum VehicleFilterType
+    {
+        Pass = 1,
+        Block = 2,
+        FlowControl = 3,
+    }
+}

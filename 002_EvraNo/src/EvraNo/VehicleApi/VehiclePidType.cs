@@ -1,0 +1,7 @@
+namespace EvraNo.VehicleApi
+{
+    public enum VehiclePidType
+    {
+        generic_obdii,
+    }
+}

@@ -14,9 +14,9 @@ namespace EvraNo.Graphics
         /// </summary>
         private static double DisplayDensity = 1.0;
 
-        public static double GetDisplayDensity()
+        public static float GetDisplayDensity()
         {
-            return DisplayDensity;
+            return (float)DisplayDensity;
         }
 
         public static double ToRadians(double AngleDegrees)

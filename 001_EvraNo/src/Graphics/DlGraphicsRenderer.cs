@@ -75,7 +75,6 @@ namespace EvraNo.Graphics
 
       if (HardwareAccelerated && paintInfo.Surface.Context != null)
       {
-        GRContext grContext = paintInfo.Surface.Context;
 
         // On the GPU path the layers start as empty recordings and are re-recorded by Render.
         SKPictureRecorder recorder = new SKPictureRecorder();

@@ -488,15 +488,12 @@ namespace EvraNo.Graphics
                 }
             }
 
-            // The loop exits at or past Length. If it overshot, the exact end point is added, so
+            // The loop stops before sampling Length, so the exact end point is always added and
             // the last segment can be shorter than precision. Example: Length 1.0 with precision
-            // 0.3 samples 0, 0.3, 0.6 and 0.9, then the end at 1.0.
-            if (distance - pathMeasure.Length >= 0.0001f)
+            // 0.3 samples 0, 0.3, 0.6 and 0.9, then the end at 1.0; precision 0.25 ends at 1.0 too.
+            if (pathMeasure.GetPosition(pathMeasure.Length, out pt))
             {
-                if (pathMeasure.GetPosition(pathMeasure.Length, out pt))
-                {
-                    flatPath.LineTo(pt);
-                }
+                flatPath.LineTo(pt);
             }
 
             if (bClosePath == true)

@@ -775,7 +775,7 @@ namespace EvraNo.Graphics
                 paintInfo.Canvas.TotalMatrix.MapPoint(new SKPoint(paintInfo.Width, paintInfo.Height));
                 paintInfo.Canvas.TotalMatrix.MapPoint(new SKPoint(picture.CullRect.Width, picture.CullRect.Height));
 
-                displayHeightToFill = (float)System.Math.Sqrt(paintInfo.Width * paintInfo.Width + paintInfo.Width * paintInfo.Width) / 2;
+                displayHeightToFill = (float)System.Math.Sqrt(paintInfo.Width * paintInfo.Width + paintInfo.Height * paintInfo.Height) / 2;
                 displayWidthToFill = displayHeightToFill;
 
                 // Coverage 1 gives no gap. Coverage -1 gives 2/8 of pictureGap, which is 1024

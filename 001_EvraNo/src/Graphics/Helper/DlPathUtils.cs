@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using EvraNo.Graphics.Templates;
 using SkiaSharp;
 
 namespace EvraNo.Graphics.Helper

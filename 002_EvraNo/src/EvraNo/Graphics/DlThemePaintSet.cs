@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using EvraNo.Enums;
 using EvraNo.Graphics;
 using SkiaSharp;
 using SkiaSharp.Views.WPF;

@@ -1,0 +1,10 @@
+namespace EvraNo.Graphics
+{
+    public enum DlTextFitmentMode
+    {
+        Normal = 0,
+        FitX,
+        Loose,
+        Tight,
+    }
+}

@@ -1,0 +1,9 @@
+namespace EvraNo.Graphics
+{
+    public enum DlTextHorizontalAlignment
+    {
+        Left,
+        Center,
+        Right,
+    }
+}

@@ -1,0 +1,10 @@
+namespace EvraNo.Graphics
+{
+    public enum DlTextVerticalAlignment
+    {
+        Top,
+        Middle,
+        Baseline,
+        Bottom,
+    }
+}

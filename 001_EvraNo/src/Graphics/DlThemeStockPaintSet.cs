@@ -1,0 +1,9 @@
+namespace EvraNo.Graphics
+{
+    public enum DlThemeStockPaintSet
+    {
+        Default,
+        SensorTap_SimpleFlat,
+        WhiteBrushed,
+    }
+}

@@ -1,0 +1,9 @@
+namespace EvraNo.Graphics
+{
+    public enum DlThemeStyle
+    {
+        Basic = 0,
+        SensorTap_SimpleFlat,
+        WhiteBrushed,
+    }
+}

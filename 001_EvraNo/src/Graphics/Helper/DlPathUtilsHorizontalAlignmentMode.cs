@@ -1,0 +1,10 @@
+namespace EvraNo.Graphics.Helper
+{
+    public enum DlPathUtilsHorizontalAlignmentMode
+    {
+        AlignNone,
+        AlignLeft,
+        AlignCenter,
+        AlignRight,
+    }
+}

@@ -1,0 +1,10 @@
+namespace EvraNo.Graphics.Helper
+{
+    public enum DlPathUtilsVerticalAlignmentMode
+    {
+        AlignNone,
+        AlignTop,
+        AlignMiddle,
+        AlignBottom,
+    }
+}

@@ -1,12 +1,7 @@
 using EvraNo.Graphics;
-using EvraNoStaticHelper;
 using Newtonsoft.Json;
 using SkiaSharp;
-using SkiaSharp.Views.WPF;
 using System;
-using System.Windows.Media;
-using static System.Net.Mime.MediaTypeNames;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement;
 
 namespace EvraNo.Gauges
 {
@@ -391,14 +386,14 @@ namespace EvraNo.Gauges
                 // the real value at its interval's start.
                 for (int i = 0; i < MediumTickDataSet.LabelList.Count - 1; i++)
                 {
-                    double startTickValue = MediumTickDataSet.LabelList[i].LabelNumberValue;
+                    double startSmallTickValue = MediumTickDataSet.LabelList[i].LabelNumberValue;
                     float startAngle = MediumTickDataSet.LabelList[i].TickAngleDegrees;
 
-                    double endTickValue = MediumTickDataSet.LabelList[i + 1].LabelNumberValue;
+                    double endSmallTickValue = MediumTickDataSet.LabelList[i + 1].LabelNumberValue;
                     float stopAngle = MediumTickDataSet.LabelList[i + 1].TickAngleDegrees;
 
                     DlTickMarkDataSet newTickMarkDataSet = new();
-                    TickHelper_CalculateRadialTicks_Small(startTickValue, endTickValue, startAngle, stopAngle - startAngle, ref newTickMarkDataSet);
+                    TickHelper_CalculateRadialTicks_Small(startSmallTickValue, endSmallTickValue, startAngle, stopAngle - startAngle, ref newTickMarkDataSet);
                     _GaugeRuntimeData.tickMarkData.SmallTickDataSet.Add(newTickMarkDataSet);
                 }
             }

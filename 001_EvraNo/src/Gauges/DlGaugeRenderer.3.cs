@@ -1,10 +1,7 @@
 using System;
 using System.Linq;
 using SkiaSharp;
-using SkiaSharp.Views.Desktop;
 using EvraNo.Graphics;
-using EvraNo.Special_Rendering_Objects;
-using EvraNo.DataMapping;
 using System.Xml.Serialization;
 using Newtonsoft.Json;
 using System.ComponentModel.Design;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
 using SkiaSharp;
-using SkiaSharp.Extended.Svg;
 using Newtonsoft.Json;
 
 using EvraNo;
@@ -446,6 +445,7 @@ namespace EvraNo.Gauges
             // The trail is painted before the needle so the solid needle sits on top of it.
             Basic_RenderRadialPointerMultiBlur(paintInfo, _GaugeRuntimeData.PointerOuterRadius, _GaugeRuntimeData.PointerInnerRadius, angleDegreesBlur, angleDegrees, _GaugeRuntimeData.PointerWidth);
             WhiteBrushed_RenderRadialPointer(paintInfo, _GaugeRuntimeData.PointerOuterRadius, _GaugeRuntimeData.PointerInnerRadius, DlPointerGetRadialAngleDegreesForValue(_PrimaryValue.Value), _GaugeRuntimeData.PointerWidth);
+            WhiteBrushed_RenderRadialPointerMount(paintInfo);
 
         } // END *void RenderRadialPointer*
 

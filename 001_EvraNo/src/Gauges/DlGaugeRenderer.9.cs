@@ -169,10 +169,6 @@ namespace EvraNo.Gauges
       Style9
     }
 
-    protected internal delegate void RenderGaugeBackgroundDelegateType(DlGraphicsPaintInfo paintInfo);
-
-    protected internal delegate void RenderGaugeForegroundDelegateType(DlGraphicsPaintInfo paintInfo);
-
     protected internal delegate SKPath TickHelper_GetSingleTickPathDelegateType(DlGraphicsPaintInfo paintInfo, DlTickMarkItemData tickMarkItem);
 
     protected internal delegate SKPath TickHelper_GetTickBaselinePathDelegateType(DlGraphicsPaintInfo paintInfo, DlTickMarkBaselineData tickMarkBaseline);

@@ -317,7 +317,8 @@ namespace EvraNo.Gauges
                 //get the range
                 double valueRange = (_GaugeSettings.RangeMinimum - _GaugeSettings.RangeMaximum);
 
-                retDegrees = (float)((TmpValue - _GaugeSettings.RangeMaximum)/valueRange);
+                // RangeMinimum sits at the start angle, as it does for the ticks, bands and markers.
+                retDegrees = (float)((_GaugeSettings.RangeMinimum - TmpValue)/valueRange);
                 retDegrees = (retDegrees * _GaugeRuntimeData.DialSweepDegrees) + _GaugeRuntimeData.DialStartAngleDegrees;
             }
 
@@ -378,7 +379,8 @@ namespace EvraNo.Gauges
             }
             else if (1 - gap < value)
             {
-                return new Fraction(sign, integer, whole + 1, 1);
+                // Within the gap below the next whole number, so the value rounds up to it.
+                return new Fraction(sign, integer + 1, whole, 1);
             }
 
             int lower_n = 0,

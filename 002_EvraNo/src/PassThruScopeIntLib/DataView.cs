@@ -394,16 +394,13 @@ namespace PassThruScopeIntLib
                         {
                             dropDownItems.Add(item.ShortString);
                             PidUnitDropDownOptions[pid].Add(item);
-
-                            // The PID's native unit is preselected, so the value first shows in
-                            // the unit it is reported in.
-                            if (item == ModuleDataSource.MasterPidInfoList[pid].Unit)
-                            {
-                                dropDown.SelectedItem = item.ShortString;
-                            }
                         }
 
                         dropDown.ItemsSource = dropDownItems;
+
+                        // The PID's native unit is preselected once the items are in place, so
+                        // the value first shows in the unit it is reported in.
+                        dropDown.SelectedIndex = PidUnitDropDownOptions[pid].IndexOf(ModuleDataSource.MasterPidInfoList[pid].Unit);
 
                         Grid.SetRow(titleLabel, repopulationIndex);
                         Grid.SetColumn(titleLabel, 0);

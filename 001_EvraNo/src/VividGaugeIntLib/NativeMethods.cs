@@ -1,0 +1,27 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace VividGaugeIntLib
+{
+  internal static class NativeMethods
+  {
+    [StructLayout(LayoutKind.Sequential)]
+    internal struct RECT
+    {
+      public int left;
+      public int top;
+      public int right;
+      public int bottom;
+
+      public int width { get { return right - left; } }
+      public int height { get { return bottom - top; } }
+    }
+
+    [DllImport("user32.dll")]
+    [return: MarshalAs(UnmanagedType.Bool)]
+    internal static extern bool GetClientRect(IntPtr hWnd, out RECT lpRect);
+
+    [DllImport("user32.dll", CharSet = CharSet.Unicode)]
+    internal static extern int MessageBox(IntPtr hWnd, string text, string caption, uint type);
+  }
+}

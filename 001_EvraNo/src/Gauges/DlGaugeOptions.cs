@@ -105,7 +105,7 @@ namespace EvraNo.Gauges
             { DlGaugeOption.Title_PositionY, 0.32f },
             { DlGaugeOption.Title_HorizontalAlignment, DlTextHorizontalAlignment.Center },
             { DlGaugeOption.Title_VerticalAlignment, DlTextVerticalAlignment.Middle },
-            { DlGaugeOption.Title_TextSize, 0.07f },
+            { DlGaugeOption.Title_TextSize, 0.055f },
             { DlGaugeOption.Title_Typeface_FamilyName, "Arial" },
             { DlGaugeOption.Title_Typeface_Weight, SKFontStyleWeight.Bold },
             { DlGaugeOption.Title_Typeface_Width, SKFontStyleWidth.Normal },

@@ -111,37 +111,35 @@ namespace VividGaugeIntLib
     /// </summary>
     public static StatusCode UpdateGaugeInternal(IntPtr hWndDashboard, int GaugeId, double Value)
     {
-      DashboardInfo p;
-      if (!DashboardInfoMap.TryGetValue(hWndDashboard, out p))
+      StatusCode status = FindGauge(hWndDashboard, GaugeId, out DashboardInfo p, out DlGraphicsSKElement element);
+      if (status == StatusCode.Success)
       {
-        return StatusCode.Error_InvalidDashboard;
+        DlGaugeRenderer gauge = (DlGaugeRenderer)element.Renderer;
+        gauge.PrimaryValue = Value;
+        gauge.LcdValue = Value;
       }
-      DlGraphicsSKElement element;
-      if (!p.Gauges.TryGetValue(GaugeId, out element))
-      {
-        return StatusCode.Error_InvalidGauge;
-      }
-      DlGaugeRenderer gauge = (DlGaugeRenderer)element.Renderer;
-      gauge.PrimaryValue = Value;
-      gauge.LcdValue = Value;
-      return StatusCode.Success;
+      return status;
     }
 
     public static StatusCode DestroyGaugeInternal(IntPtr hWndDashboard, int GaugeId)
     {
-      DashboardInfo p;
+      StatusCode status = FindGauge(hWndDashboard, GaugeId, out DashboardInfo p, out DlGraphicsSKElement element);
+      if (status == StatusCode.Success)
+      {
+        p.Gauges.Remove(GaugeId);
+        p.gaugeCanvas.Children.Remove(element);
+      }
+      return status;
+    }
+
+    private static StatusCode FindGauge(IntPtr hWndDashboard, int GaugeId, out DashboardInfo p, out DlGraphicsSKElement element)
+    {
+      element = null;
       if (!DashboardInfoMap.TryGetValue(hWndDashboard, out p))
       {
         return StatusCode.Error_InvalidDashboard;
       }
-      DlGraphicsSKElement element;
-      if (!p.Gauges.TryGetValue(GaugeId, out element))
-      {
-        return StatusCode.Error_InvalidGauge;
-      }
-      p.Gauges.Remove(GaugeId);
-      p.gaugeCanvas.Children.Remove(element);
-      return StatusCode.Success;
+      return p.Gauges.TryGetValue(GaugeId, out element) ? StatusCode.Success : StatusCode.Error_InvalidGauge;
     }
   }
 }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using EvraNo.DataLog;
+using EvraNo.DataSource;
 using EvraNo.Gauges;
 using EvraNo.Graphics;
 using EvraNo.VehicleApi;
@@ -54,8 +55,10 @@ namespace GaugeExample
             Form form = new Form { Text = "Not Connected", ClientSize = new System.Drawing.Size(400, 400) };
             form.Controls.Add(new DlGraphicsSKControl(gauge) { Dock = DockStyle.Fill });
 
-            source.SubscribeToDataItemUpdate("#10033", value => gauge.PrimaryValue = value.ToNumeric());
-            source.SubscribeToDataItemUpdate("#10105", value => gauge.LcdValue = value.ToNumeric());
+            // The worker delivers values as fast as the ECU answers; the newest is shown by the timer below.
+            DataValue engineSpeedValue = null, vehicleSpeedValue = null;
+            source.SubscribeToDataItemUpdate("#10033", value => engineSpeedValue = value);
+            source.SubscribeToDataItemUpdate("#10105", value => vehicleSpeedValue = value);
 
             DataLogWriter logger = null;
             if (logFile != null)
@@ -66,10 +69,22 @@ namespace GaugeExample
             }
             source.RequestConnectionStatus(VehicleDataSource.ConnectionStatus.Connected);
 
-            // The title follows the connection status.
+            // The title follows the connection status, and the gauge takes each new value, so that
+            // its pointer and LCD can settle on it.
+            double shownEngineSpeed = double.NaN, shownVehicleSpeed = double.NaN;
             Timer statusTimer = new Timer { Interval = 250 };
             statusTimer.Tick += (sender, e) =>
             {
+                if (engineSpeedValue != null && engineSpeedValue.ToNumeric() != shownEngineSpeed)
+                {
+                    shownEngineSpeed = engineSpeedValue.ToNumeric();
+                    gauge.PrimaryValue = shownEngineSpeed;
+                }
+                if (vehicleSpeedValue != null && vehicleSpeedValue.ToNumeric() != shownVehicleSpeed)
+                {
+                    shownVehicleSpeed = vehicleSpeedValue.ToNumeric();
+                    gauge.LcdValue = shownVehicleSpeed;
+                }
                 string status = source.Status == VehicleDataSource.ConnectionStatus.NotConnected ? "Not Connected" : source.Status.ToString();
                 if (form.Text != status)
                 {

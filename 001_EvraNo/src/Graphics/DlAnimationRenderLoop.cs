@@ -6,8 +6,9 @@ namespace EvraNo.Graphics
 {
     /// <summary>
     /// The rendering loop of the host views. While a view lives, its renderer is rendered when a
-    /// repaint is needed, and the view is invalidated on its own UI thread when its renderer has a
-    /// new frame. Views are held through their weak references and dropped once they are gone.
+    /// repaint is needed, and the view is invalidated when its renderer has a new frame, both on
+    /// the view's UI thread so that painting never meets a render half done. Views are held
+    /// through their weak references and dropped once they are gone or fail.
     /// </summary>
     public static class DlAnimationRenderLoop
     {
@@ -23,19 +24,28 @@ namespace EvraNo.Graphics
         private static Thread LoopThread;
 
         /// <summary>
-        /// Call on the view's UI thread, so that invalidation comes back to that thread.
+        /// Call on the view's UI thread, so that updates come back to that thread.
         /// </summary>
         public static void SubscribeViewForUpdate(DlGraphicsViewRendererInterface view)
         {
             lock (Subscriptions)
             {
-                Subscriptions.Add(new Subscription { View = view.myWeakReference, UiContext = SynchronizationContext.Current });
+                Subscriptions.Add(new Subscription { View = view.myWeakReference, UiContext = SynchronizationContext.Current ?? GetDispatcherContext() });
                 if (LoopThread == null)
                 {
                     LoopThread = new Thread(Loop) { IsBackground = true, Name = "DlAnimationRenderLoop" };
                     LoopThread.Start();
                 }
             }
+        }
+
+        /// <summary>
+        /// A WPF page in a native host's window has a dispatcher but no synchronization context.
+        /// </summary>
+        private static SynchronizationContext GetDispatcherContext()
+        {
+            var dispatcher = System.Windows.Threading.Dispatcher.FromThread(Thread.CurrentThread);
+            return dispatcher == null ? null : new System.Windows.Threading.DispatcherSynchronizationContext(dispatcher);
         }
 
         private static void Loop()
@@ -52,38 +62,42 @@ namespace EvraNo.Graphics
                 {
                     if (subscription.View.TryGetTarget(out DlGraphicsViewRendererInterface view))
                     {
-                        UpdateView(view, subscription.UiContext);
+                        try
+                        {
+                            if (subscription.UiContext != null)
+                            {
+                                subscription.UiContext.Send(_ => UpdateView(view), null);
+                            }
+                            else
+                            {
+                                UpdateView(view);
+                            }
+                        }
+                        catch (Exception e)
+                        {
+                            EvraNo.Common.Debug.DebugLog.WriteDebugString("DlAnimationRenderLoop: " + e.Message);
+                            lock (Subscriptions)
+                            {
+                                Subscriptions.Remove(subscription);
+                            }
+                        }
                     }
                 }
                 Thread.Sleep(FrameMillis);
             }
         }
 
-        private static void UpdateView(DlGraphicsViewRendererInterface view, SynchronizationContext uiContext)
+        private static void UpdateView(DlGraphicsViewRendererInterface view)
         {
-            try
+            DlGraphicsRenderer renderer = view.GetRenderer();
+            if (renderer.RepaintNeeded)
             {
-                DlGraphicsRenderer renderer = view.GetRenderer();
-                if (renderer.RepaintNeeded)
-                {
-                    renderer.Render();
-                }
-                if (renderer.InvalidateNeeded)
-                {
-                    renderer.InvalidateNeeded = false;
-                    if (uiContext != null)
-                    {
-                        uiContext.Post(_ => view.InvalidateBaseView(), null);
-                    }
-                    else
-                    {
-                        view.InvalidateBaseView();
-                    }
-                }
+                renderer.Render();
             }
-            catch (Exception e)
+            if (renderer.InvalidateNeeded)
             {
-                EvraNo.Common.Debug.DebugLog.WriteDebugString("DlAnimationRenderLoop: " + e.Message);
+                renderer.InvalidateNeeded = false;
+                view.InvalidateBaseView();
             }
         }
     }

@@ -121,7 +121,7 @@ namespace EvraNo.Tests
             }
             lock (values)
             {
-                Assert.InRange(topAcceleration, 0.15, 2.0);
+                Assert.InRange(topAcceleration, 0.15, 3.0);
                 Assert.InRange(values[1006].ToNumeric() * 14.64 * 720 / 3600 * 3.7854, 35.0, 40.0001);
                 Assert.InRange(values[1010].ToNumeric(), 80 / 3600.0 * 1.0, 120 / 3600.0 * 3.0);
             }

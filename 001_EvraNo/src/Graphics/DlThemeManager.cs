@@ -40,10 +40,5 @@ namespace EvraNo.Graphics
             }
             return CurrentTheme;
         }
-
-        public static void SetCurrentTheme(DlTheme theme)
-        {
-            CurrentTheme = theme;
-        }
     }
 }

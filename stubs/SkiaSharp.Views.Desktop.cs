@@ -37,54 +37,44 @@ namespace SkiaSharp.Views.Desktop
 
         public event EventHandler<SKPaintSurfaceEventArgs> PaintSurface;
 
+        /// <summary>
+        /// Lets OnPaintSurface draw on a raster surface over a bitmap of the client size, then shows
+        /// the bitmap.
+        /// </summary>
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            PaintRaster(e.Graphics, Width, Height, (surface, info) => OnPaintSurface(new SKPaintSurfaceEventArgs(surface, info)));
+            if (Width <= 0 || Height <= 0)
+            {
+                return;
+            }
+            SKImageInfo info = new SKImageInfo(Width, Height, SKColorType.Bgra8888, SKAlphaType.Premul);
+            using (Bitmap bitmap = new Bitmap(Width, Height, PixelFormat.Format32bppPArgb))
+            {
+                BitmapData data = bitmap.LockBits(new Rectangle(0, 0, Width, Height), ImageLockMode.WriteOnly, bitmap.PixelFormat);
+                using (SKSurface surface = SKSurface.Create(info, data.Scan0, data.Stride))
+                {
+                    OnPaintSurface(new SKPaintSurfaceEventArgs(surface, info));
+                    surface.Canvas.Flush();
+                }
+                bitmap.UnlockBits(data);
+                e.Graphics.DrawImage(bitmap, 0, 0);
+            }
         }
 
         protected virtual void OnPaintSurface(SKPaintSurfaceEventArgs e)
         {
             PaintSurface?.Invoke(this, e);
         }
-
-        /// <summary>
-        /// Lets paint draw on a raster surface over a bitmap of the given size, then shows the bitmap.
-        /// </summary>
-        internal static void PaintRaster(System.Drawing.Graphics graphics, int width, int height, Action<SKSurface, SKImageInfo> paint)
-        {
-            if (width <= 0 || height <= 0)
-            {
-                return;
-            }
-            SKImageInfo info = new SKImageInfo(width, height, SKColorType.Bgra8888, SKAlphaType.Premul);
-            using (Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format32bppPArgb))
-            {
-                BitmapData data = bitmap.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, bitmap.PixelFormat);
-                using (SKSurface surface = SKSurface.Create(info, data.Scan0, data.Stride))
-                {
-                    paint(surface, info);
-                    surface.Canvas.Flush();
-                }
-                bitmap.UnlockBits(data);
-                graphics.DrawImage(bitmap, 0, 0);
-            }
-        }
     }
 
-    public class SKGLControl : Control
+    public class SKGLControl : SKControl
     {
-        public SKGLControl()
-        {
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
-        }
+        public new event EventHandler<SKPaintGLSurfaceEventArgs> PaintSurface;
 
-        public event EventHandler<SKPaintGLSurfaceEventArgs> PaintSurface;
-
-        protected override void OnPaint(PaintEventArgs e)
+        protected override void OnPaintSurface(SKPaintSurfaceEventArgs e)
         {
-            base.OnPaint(e);
-            SKControl.PaintRaster(e.Graphics, Width, Height, (surface, info) => OnPaintSurface(new SKPaintGLSurfaceEventArgs(surface, info)));
+            OnPaintSurface(new SKPaintGLSurfaceEventArgs(e.Surface, e.Info));
         }
 
         protected virtual void OnPaintSurface(SKPaintGLSurfaceEventArgs e)

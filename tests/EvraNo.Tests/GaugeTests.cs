@@ -70,14 +70,39 @@ namespace EvraNo.Tests
             Assert.False(IsNeedleRed(pixels[Size / 2, Size / 2]));
         }
 
-        [Fact]
-        public void ReversedRangePutsTheMinimumAtTheStart()
+        [Theory]
+        [InlineData(100, 0, 80, 189)]       // reversed: the minimum sits at the start
+        [InlineData(0, 240, 240, 394.2)]    // labelled 0..250, so 240 lies short of the end
+        public void PointerLiesOnTheDrawnScale(double minimum, double maximum, double value, double degrees)
         {
             var gauge = new DlGaugeRenderer();
-            gauge.GaugeSettings.RangeMinimum = 100;
-            gauge.GaugeSettings.RangeMaximum = 0;
-            gauge.PrimaryValue = 80;
-            Assert.True(NeedleAt(PaintSettled(gauge, 80), 135 + 0.2 * 270));
+            gauge.GaugeSettings.RangeMinimum = minimum;
+            gauge.GaugeSettings.RangeMaximum = maximum;
+            gauge.PrimaryValue = value;
+            Assert.True(NeedleAt(PaintSettled(gauge, value), degrees));
+        }
+
+        [Fact]
+        public void BlurTrailKeepsToItsLimit()
+        {
+            var gauge = new DlGaugeRenderer();
+            gauge.PrimaryValue = 30;
+            PaintSettled(gauge, 30);
+            gauge.PrimaryValue = 70;
+            Assert.True(VehicleTests.WaitFor(() => gauge.PrimaryValue == 70, 3000));
+            gauge.Render();
+            var jumped = Paint(gauge);
+            var settled = PaintSettled(gauge, 70);
+
+            // The needle jumped from 216 to 324 degrees; its trail reaches 4 degrees back, so the
+            // dial from 250 to 300 degrees looks as it does once settled.
+            for (double degrees = 250; degrees <= 300; degrees += 0.5)
+                for (int r = 70; r <= 110; r += 20)
+                {
+                    int x = (int)Math.Round(Size / 2 + r * Math.Cos(degrees * Math.PI / 180));
+                    int y = (int)Math.Round(Size / 2 + r * Math.Sin(degrees * Math.PI / 180));
+                    Assert.Equal(settled[x, y], jumped[x, y]);
+                }
         }
 
         [Fact]

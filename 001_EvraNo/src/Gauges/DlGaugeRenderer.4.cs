@@ -186,7 +186,7 @@ namespace EvraNo.Gauges
             _PrimaryBlurValue.Value = _PrimaryValue.Value;
 
             // Render Multiple Blur Segments to draw Motion Blur "ghosting" effect
-            Basic_RenderRadialPointerMultiBlur(paintInfo, _GaugeRuntimeData.PointerOuterRadius, _GaugeRuntimeData.PointerInnerRadius, LastDegrees, CurrentDegrees, _GaugeRuntimeData.PointerWidth);
+            Basic_RenderRadialPointerMultiBlur(paintInfo, _GaugeRuntimeData.PointerOuterRadius, _GaugeRuntimeData.PointerInnerRadius, CurrentDegrees + DegreesDifference, CurrentDegrees, _GaugeRuntimeData.PointerWidth);
 
             // Render Pointer Here
             Basic_RenderRadialPointer(paintInfo, _GaugeRuntimeData.PointerOuterRadius, _GaugeRuntimeData.PointerInnerRadius, CurrentDegrees, _GaugeRuntimeData.PointerWidth);

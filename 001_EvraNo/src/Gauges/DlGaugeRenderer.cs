@@ -273,7 +273,9 @@ namespace EvraNo.Gauges
 
             // The value is clamped into the range, turned into a 0..1 fraction and spread over the
             // sweep. Example: range 0..100, start 135, sweep 270, value 50 gives 0.5 * 270 + 135 =
-            // 270. If both bounds are equal, valueRange is 0 and the result is NaN.
+            // 270. If both bounds are equal, valueRange is 0 and the result is NaN. Once the large
+            // ticks are laid out, the clamped value is placed on their scale instead, as the tick
+            // marks, bands and markers are: range 0..240 is labelled 0..250, so 240 lies at 394.2.
             if (_GaugeSettings.RangeMinimum <= _GaugeSettings.RangeMaximum)
             {
                 //normal case
@@ -321,6 +323,9 @@ namespace EvraNo.Gauges
                 retDegrees = (float)((_GaugeSettings.RangeMinimum - TmpValue)/valueRange);
                 retDegrees = (retDegrees * _GaugeRuntimeData.DialSweepDegrees) + _GaugeRuntimeData.DialStartAngleDegrees;
             }
+
+            if (_GaugeRuntimeData.tickMarkData.LargeTickNumberData != null)
+                retDegrees = GetAngleForValueFromLargeTickData(TmpValue / _GaugeSettings.RangeMultiplier, _GaugeRuntimeData.DialStartAngleDegrees, _GaugeRuntimeData.DialSweepDegrees, _GaugeRuntimeData.tickMarkData);
 
             return retDegrees;
         }

@@ -75,6 +75,11 @@ namespace EvraNo.Gauges
                     minimum = -360.0;
                     maximum = 360.0;
                 }
+                else if (option.Key == DlGaugeOption.Pointer_InnerRadius)
+                {
+                    // A negative inner radius runs the pointer's tail past the centre.
+                    minimum = -1.0;
+                }
                 list[option.Key] = new DlGaugeOptionInfo(option.Key, option.Key.ToString().Replace('_', ' '), GetCategory(option.Key),
                     DlGaugeOptionVisibility.VisibleAlways, dataType, value.GetType(), minimum, maximum);
             }

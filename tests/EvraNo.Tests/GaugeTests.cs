@@ -138,6 +138,58 @@ namespace EvraNo.Tests
         }
 
         [Fact]
+        public void TickLabelsFollowTheirIntervals()
+        {
+            // One medium interval per large one, each with two ticks: each starts at its large label.
+            var gauge = new DlGaugeRenderer();
+            gauge.GaugeOptions.SetOptionValue(DlGaugeOption.MediumTick_DegreesPerTick, 100f);
+            Paint(gauge);
+            var ticks = gauge._GaugeRuntimeData.tickMarkData;
+            Assert.Equal(10, ticks.MediumTickDataSet.Count);
+            for (int i = 0; i < 10; i++)
+                Assert.Equal(ticks.LargeTickDataSet.LabelList[i].LabelNumberValue, ticks.MediumTickDataSet[i].LabelList[0].LabelNumberValue, 6);
+        }
+
+        /// <summary>
+        /// Pixels that differ between two dials in a sector of the face, 60 to 190 pixels out.
+        /// </summary>
+        private static int Differences(SKColor[,] a, SKColor[,] b, double fromDegrees, double toDegrees)
+        {
+            int count = 0;
+            for (double degrees = fromDegrees; degrees <= toDegrees; degrees += 1)
+                for (int r = 60; r <= 190; r += 2)
+                {
+                    int x = (int)Math.Round(Size / 2 + r * Math.Cos(degrees * Math.PI / 180));
+                    int y = (int)Math.Round(Size / 2 + r * Math.Sin(degrees * Math.PI / 180));
+                    if (a[x, y] != b[x, y]) count++;
+                }
+            return count;
+        }
+
+        [Fact]
+        public void MarkerAndPolygonFrameDrawWhereTheyBelong()
+        {
+            var plain = Paint(new DlGaugeRenderer());
+
+            // 50 on 0..100 lies at 270 degrees, straight up.
+            var marked = new DlGaugeRenderer();
+            marked.GaugeSettings.Markers[0].Enabled = true;
+            marked.GaugeSettings.Markers[0].Value = 50;
+            var pixels = Paint(marked);
+            Assert.True(Differences(plain, pixels, 260, 280) > 0);
+            Assert.Equal(0, Differences(plain, pixels, 0, 250) + Differences(plain, pixels, 290, 400));
+
+            // The polygon frame leaves the gap inside the bezel open, as the ring frame does: only
+            // a shadow shows there.
+            var polygon = new DlGaugeRenderer();
+            polygon.GaugeOptions.SetOptionValue(DlGaugeOption.Dial_FrameType, DlFrameType.Type5555);
+            pixels = Paint(polygon);
+            var radii = polygon._GaugeRuntimeData;
+            int gap = Size / 2 - (int)Math.Round((radii.OuterBezel_InnerRadius + radii.InnerBezel_OuterRadius) / 2);
+            Assert.True(plain[Size / 2, gap].Alpha < 128 && pixels[Size / 2, gap].Alpha < 128);
+        }
+
+        [Fact]
         public void ChangesReselectTheRendererAndRepaint()
         {
             var gauge = new DlGaugeRenderer();

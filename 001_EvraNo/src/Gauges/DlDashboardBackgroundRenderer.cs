@@ -35,6 +35,7 @@ namespace EvraNo.Gauges
 
       // Render the background paint
       backgroundPaint.RenderPaint(paintInfo, backgroundPath);
+      backgroundPath.Dispose();
 
       // Add VividGauge™ logo to the bottom right
       RenderVividGaugeLabelText(paintInfo);
@@ -74,14 +75,14 @@ namespace EvraNo.Gauges
         // Now get the path to the foreground text
         SKPath text = DlTextLayout.GetTextPath(textValue, options, tempPaint, textBasePoint.X, textBasePoint.Y);
 
-        // Align these paths (extra conversions here to avoid integer rounding)
+        // Align these paths to whole pixels (extra conversions here to avoid integer rounding)
         float deltaX = backgroundText.Bounds.Left - (int)backgroundText.Bounds.Left;
         float deltaY = backgroundText.Bounds.Top - (int)backgroundText.Bounds.Top;
-        backgroundText.Offset(deltaX, deltaY);
+        backgroundText.Offset(-deltaX, -deltaY);
 
         deltaX = text.Bounds.Left - (int)text.Bounds.Left;
         deltaY = text.Bounds.Top - (int)text.Bounds.Top;
-        text.Offset(deltaX, deltaY);
+        text.Offset(-deltaX, -deltaY);
 
         // Create drop shadow
         SKImageFilter shadow = SKImageFilter.CreateDropShadow(DlGraphicsHelper.GetDisplayDensity() * 1f, DlGraphicsHelper.GetDisplayDensity() * 1f, DlGraphicsHelper.GetDisplayDensity() * 4f, DlGraphicsHelper.GetDisplayDensity() * 4f, SKColors.Black);
@@ -101,6 +102,10 @@ namespace EvraNo.Gauges
         tempPaint.Style = SKPaintStyle.Fill;
         tempPaint.Color = SKColors.White;
         paintInfo.Canvas.DrawPath(text, tempPaint);
+
+        text.Dispose();
+        backgroundText.Dispose();
+        shadow.Dispose();
       }
     }
   }

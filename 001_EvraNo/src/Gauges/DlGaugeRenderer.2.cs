@@ -22,7 +22,8 @@ namespace EvraNo.Gauges
 
             SKPoint DialCenter = _GaugeRuntimeData.DialCenterPoint;
             // The nice-number data is computed only while it is null and is kept afterwards. Later
-            // calls reuse it unchanged, and setting it back to null forces a recalculation.
+            // calls reuse it unchanged, and setting it back to null forces a recalculation. Invalid
+            // data is not kept, so the next call calculates again.
             if (_GaugeRuntimeData.tickMarkData.LargeTickNumberData == null)
             {
                 _GaugeRuntimeData.tickMarkData.LargeTickNumberData = new();
@@ -42,7 +43,10 @@ namespace EvraNo.Gauges
                 // Returning here happens before the lists are cleared, so they keep whatever they
                 // held before and no medium ticks are built.
                 if (!_GaugeRuntimeData.tickMarkData.LargeTickNumberData.IsNiceNumberDataValid())
+                {
+                    _GaugeRuntimeData.tickMarkData.LargeTickNumberData = null;
                     return;     // INVALID TICK DATA
+                }
             }
 
             // Only the large lists are cleared here. Medium sets are appended to MediumTickDataSet
@@ -54,9 +58,10 @@ namespace EvraNo.Gauges
             double current;     // value of each tick 
             // The loop walks from NiceMin towards NiceMax in either direction. When NiceMin is
             // above NiceMax the test flips to >=, and a descending range then needs a negative
-            // Spacing for the loop to end.
+            // Spacing for the loop to end. The end is tested half a step past NiceMax, so rounding
+            // in the running sum does not drop the last tick.
             for (current = _GaugeRuntimeData.tickMarkData.LargeTickNumberData.NiceMin;
-                (_GaugeRuntimeData.tickMarkData.LargeTickNumberData.NiceMin > _GaugeRuntimeData.tickMarkData.LargeTickNumberData.NiceMax) ? current >= _GaugeRuntimeData.tickMarkData.LargeTickNumberData.NiceMax : current <= _GaugeRuntimeData.tickMarkData.LargeTickNumberData.NiceMax;
+                (_GaugeRuntimeData.tickMarkData.LargeTickNumberData.NiceMin > _GaugeRuntimeData.tickMarkData.LargeTickNumberData.NiceMax) ? current >= _GaugeRuntimeData.tickMarkData.LargeTickNumberData.NiceMax + _GaugeRuntimeData.tickMarkData.LargeTickNumberData.Spacing / 2 : current <= _GaugeRuntimeData.tickMarkData.LargeTickNumberData.NiceMax + _GaugeRuntimeData.tickMarkData.LargeTickNumberData.Spacing / 2;
                 current += _GaugeRuntimeData.tickMarkData.LargeTickNumberData.Spacing)
             {
                 // The angle is linear in the value. Example: NiceMin 0, NiceMax 100, start 135°
@@ -217,6 +222,7 @@ namespace EvraNo.Gauges
             // NiceMax and Spacing and ignore their own startTickValue and endTickValue, so every
             // interval's loop repeats the first interval's values and TickValueOffset moves them
             // into place. Labels come out right only while the large intervals are equal in width.
+            // Invalid data is not kept, so the next interval calculates again.
             if (_GaugeRuntimeData.tickMarkData.MediumTickNumberData == null)
             {
                 _GaugeRuntimeData.tickMarkData.MediumTickNumberData = new();
@@ -233,7 +239,10 @@ namespace EvraNo.Gauges
                     out _GaugeRuntimeData.tickMarkData.MediumTickNumberData.NiceMax,
                     out _GaugeRuntimeData.tickMarkData.MediumTickNumberData.DigitsNeeded);
                 if (!_GaugeRuntimeData.tickMarkData.MediumTickNumberData.IsNiceNumberDataValid())
+                {
+                    _GaugeRuntimeData.tickMarkData.MediumTickNumberData = null;
                     return;     // INVALID TICK DATA
+                }
 
                 // OVERRIDE THE RESULTS FOR A TICK DATASET WITH MORE LIMITED RANGE
                 if (_GaugeRuntimeData.tickMarkData.MediumTickNumberData.NiceMin != startTickValue ||
@@ -252,9 +261,9 @@ namespace EvraNo.Gauges
             MediumTickDataSet.TickList.Clear();
             MediumTickDataSet.LabelList.Clear();
 
-            double current;     // value of each tick 
+            double current;     // value of each tick; the end is tested half a step past NiceMax, as for the large ticks
             for (current = _GaugeRuntimeData.tickMarkData.MediumTickNumberData.NiceMin;
-                (_GaugeRuntimeData.tickMarkData.MediumTickNumberData.NiceMin > _GaugeRuntimeData.tickMarkData.MediumTickNumberData.NiceMax) ? current >= _GaugeRuntimeData.tickMarkData.MediumTickNumberData.NiceMax : current <= _GaugeRuntimeData.tickMarkData.MediumTickNumberData.NiceMax;
+                (_GaugeRuntimeData.tickMarkData.MediumTickNumberData.NiceMin > _GaugeRuntimeData.tickMarkData.MediumTickNumberData.NiceMax) ? current >= _GaugeRuntimeData.tickMarkData.MediumTickNumberData.NiceMax + _GaugeRuntimeData.tickMarkData.MediumTickNumberData.Spacing / 2 : current <= _GaugeRuntimeData.tickMarkData.MediumTickNumberData.NiceMax + _GaugeRuntimeData.tickMarkData.MediumTickNumberData.Spacing / 2;
                 current += _GaugeRuntimeData.tickMarkData.MediumTickNumberData.Spacing)
             {
                 double angle_degrees =
@@ -371,8 +380,11 @@ namespace EvraNo.Gauges
                     tick_value, (float)angle_degrees));
             }
 
-            // With fewer than three medium ticks, both the small ticks and the offset update at
-            // the end are skipped, so TickValueOffset does not advance for this interval.
+            // The offset advances by this interval's width before any return, so the next
+            // interval's labels start where this one ends.
+            _GaugeRuntimeData.tickMarkData.MediumTickNumberData.TickValueOffset += (MediumTickDataSet.TickList.Count - 1) * _GaugeRuntimeData.tickMarkData.MediumTickNumberData.Spacing;
+
+            // With fewer than three medium ticks, the small ticks are skipped.
             if (MediumTickDataSet.TickList.Count < 3)
                 return;     // DO NOT DO OTHER TICK SIZES
 
@@ -397,9 +409,6 @@ namespace EvraNo.Gauges
                     _GaugeRuntimeData.tickMarkData.SmallTickDataSet.Add(newTickMarkDataSet);
                 }
             }
-
-            // THE LAST THING IN THE FUNCTION
-            _GaugeRuntimeData.tickMarkData.MediumTickNumberData.TickValueOffset += (MediumTickDataSet.TickList.Count - 1) * _GaugeRuntimeData.tickMarkData.MediumTickNumberData.Spacing;
         }
 
         /// <summary>
@@ -429,7 +438,10 @@ namespace EvraNo.Gauges
                     out _GaugeRuntimeData.tickMarkData.SmallTickNumberData.NiceMax,
                     out _GaugeRuntimeData.tickMarkData.SmallTickNumberData.DigitsNeeded);
                 if (!_GaugeRuntimeData.tickMarkData.SmallTickNumberData.IsNiceNumberDataValid())
+                {
+                    _GaugeRuntimeData.tickMarkData.SmallTickNumberData = null;
                     return;     // INVALID TICK DATA
+                }
 
                 // OVERRIDE THE RESULTS FOR A TICK DATASET WITH MORE LIMITED RANGE
                 if (_GaugeRuntimeData.tickMarkData.SmallTickNumberData.NiceMin != startTickValue ||
@@ -446,9 +458,9 @@ namespace EvraNo.Gauges
             SmallTickDataSet.TickList.Clear();
             SmallTickDataSet.LabelList.Clear();
 
-            double current;     // value of each tick 
+            double current;     // value of each tick; the end is tested half a step past NiceMax, as for the large ticks
             for (current = _GaugeRuntimeData.tickMarkData.SmallTickNumberData.NiceMin;
-                (_GaugeRuntimeData.tickMarkData.SmallTickNumberData.NiceMin > _GaugeRuntimeData.tickMarkData.SmallTickNumberData.NiceMax) ? current >= _GaugeRuntimeData.tickMarkData.SmallTickNumberData.NiceMax : current <= _GaugeRuntimeData.tickMarkData.SmallTickNumberData.NiceMax;
+                (_GaugeRuntimeData.tickMarkData.SmallTickNumberData.NiceMin > _GaugeRuntimeData.tickMarkData.SmallTickNumberData.NiceMax) ? current >= _GaugeRuntimeData.tickMarkData.SmallTickNumberData.NiceMax + _GaugeRuntimeData.tickMarkData.SmallTickNumberData.Spacing / 2 : current <= _GaugeRuntimeData.tickMarkData.SmallTickNumberData.NiceMax + _GaugeRuntimeData.tickMarkData.SmallTickNumberData.Spacing / 2;
                 current += _GaugeRuntimeData.tickMarkData.SmallTickNumberData.Spacing)
             {
                 double angle_degrees =
@@ -554,13 +566,12 @@ namespace EvraNo.Gauges
                     tick_value, (float)angle_degrees));
             }
 
-            // No tick size follows the small ticks, so this return only skips the offset update
-            // below. TickValueOffset then stays unchanged for the next interval.
+            // The offset advances for every interval, two ticks included, as for the medium ticks.
+            _GaugeRuntimeData.tickMarkData.SmallTickNumberData.TickValueOffset += (SmallTickDataSet.TickList.Count - 1) * _GaugeRuntimeData.tickMarkData.SmallTickNumberData.Spacing;
+
+            // No tick size follows the small ticks.
             if (SmallTickDataSet.TickList.Count < 3)
                 return;     // DO NOT DO OTHER TICK SIZES         
-
-            // THE LAST THING IN THE FUNCTION
-            _GaugeRuntimeData.tickMarkData.SmallTickNumberData.TickValueOffset += (SmallTickDataSet.TickList.Count - 1) * _GaugeRuntimeData.tickMarkData.SmallTickNumberData.Spacing;
         }
     }
 }

@@ -125,8 +125,12 @@ namespace EvraNo.Gauges
                             // rotation and the theme paint then work on an outline that is already
                             // rounded, without needing this paint's path effect. The rounding
                             // radius is half of DialFrameCornerRadius.
-                            FramePath = CornerPaint.GetFillPath(FramePath);
+                            SKPath PolygonPath = FramePath;
+                            FramePath = CornerPaint.GetFillPath(PolygonPath);
+                            PolygonPath.Dispose();
                         }
+                        // The round hole is cut after the corners are rounded, as in the ring types.
+                        FramePath.AddCircle(_GaugeRuntimeData.GaugeCenterPoint.X, _GaugeRuntimeData.GaugeCenterPoint.Y, _GaugeRuntimeData.OuterBezel_InnerRadius, SKPathDirection.CounterClockwise);
                         break;
                     case DlFrameType.Type4:
                     case DlFrameType.Type5:
@@ -419,6 +423,7 @@ namespace EvraNo.Gauges
                 // Painting comes after the rotation, so the theme paint applies to the final
                 // turned outline.
                 _GaugeSettings.GetGaugePaint(DlThemePaint.OuterFrame).RenderPaint(paintInfo, FramePath);
+                FramePath.Dispose();
 
                 paintInfo.Canvas.Restore();
             }

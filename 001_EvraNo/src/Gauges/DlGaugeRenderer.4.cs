@@ -34,15 +34,13 @@ namespace EvraNo.Gauges
                 SKPoint MarkerCenterPoint = _GaugeRuntimeData.DialCenterPoint;
 
                 // Every shape is built lying along +X at LargeTickRadius plus the offset from the
-                // dial centre, then rotated into place. The value handed to
-                // GetAngleForValueFromLargeTickData is fixed per type and is not read from the
-                // marker.
+                // dial centre, then rotated to the angle of the marker's value.
                 switch (Marker.Type)
                 {
                     // Type1 is a triangle with its apex at the marker radius and its base one
                     // height toward the centre; the default case draws the same shape.
                     case DlMarkerType.Type1:
-                        RadialMarkerDrawAngle = GetAngleForValueFromLargeTickData(90d, StartAngleDegrees, SweepDegrees, tickMarkData);
+                        RadialMarkerDrawAngle = GetAngleForValueFromLargeTickData(Marker.Value, StartAngleDegrees, SweepDegrees, tickMarkData);
                         MarkerPath.MoveTo(MarkerCenterPoint.X + TickSettings.LargeTickRadius + ScaledMarkerOffset, MarkerCenterPoint.Y);
                         MarkerPath.LineTo(MarkerCenterPoint.X + TickSettings.LargeTickRadius + ScaledMarkerOffset - ScaledMarkerHeight, MarkerCenterPoint.Y - ScaledMarkerSize / 2f);
                         MarkerPath.LineTo(MarkerCenterPoint.X + TickSettings.LargeTickRadius + ScaledMarkerOffset - ScaledMarkerHeight, MarkerCenterPoint.Y + ScaledMarkerSize / 2f);
@@ -50,7 +48,7 @@ namespace EvraNo.Gauges
                         break;
                     // Type2 has its apex at the marker radius and its base one height outward.
                     case DlMarkerType.Type2:
-                        RadialMarkerDrawAngle = GetAngleForValueFromLargeTickData(50d, StartAngleDegrees, SweepDegrees, tickMarkData);
+                        RadialMarkerDrawAngle = GetAngleForValueFromLargeTickData(Marker.Value, StartAngleDegrees, SweepDegrees, tickMarkData);
                         MarkerPath.MoveTo(MarkerCenterPoint.X + TickSettings.LargeTickRadius + ScaledMarkerOffset, MarkerCenterPoint.Y);
                         MarkerPath.LineTo(MarkerCenterPoint.X + TickSettings.LargeTickRadius + ScaledMarkerOffset + ScaledMarkerHeight, MarkerCenterPoint.Y - ScaledMarkerSize / 2f);
                         MarkerPath.LineTo(MarkerCenterPoint.X + TickSettings.LargeTickRadius + ScaledMarkerOffset + ScaledMarkerHeight, MarkerCenterPoint.Y + ScaledMarkerSize / 2f);
@@ -58,7 +56,7 @@ namespace EvraNo.Gauges
                         break;
                     // Type3 draws both triangles, with their apexes meeting at the marker radius.
                     case DlMarkerType.Type3:
-                        RadialMarkerDrawAngle = GetAngleForValueFromLargeTickData(20d, StartAngleDegrees, SweepDegrees, tickMarkData);
+                        RadialMarkerDrawAngle = GetAngleForValueFromLargeTickData(Marker.Value, StartAngleDegrees, SweepDegrees, tickMarkData);
                         MarkerPath.MoveTo(MarkerCenterPoint.X + TickSettings.LargeTickRadius + ScaledMarkerOffset, MarkerCenterPoint.Y);
                         MarkerPath.LineTo(MarkerCenterPoint.X + TickSettings.LargeTickRadius + ScaledMarkerOffset - ScaledMarkerHeight, MarkerCenterPoint.Y - ScaledMarkerSize / 2f);
                         MarkerPath.LineTo(MarkerCenterPoint.X + TickSettings.LargeTickRadius + ScaledMarkerOffset - ScaledMarkerHeight, MarkerCenterPoint.Y + ScaledMarkerSize / 2f);
@@ -71,7 +69,7 @@ namespace EvraNo.Gauges
                     // Type4 is a diamond centred on the marker radius, reaching one height inward
                     // and outward and half the size to either side.
                     case DlMarkerType.Type4:
-                        RadialMarkerDrawAngle = GetAngleForValueFromLargeTickData(35d, StartAngleDegrees, SweepDegrees, tickMarkData);
+                        RadialMarkerDrawAngle = GetAngleForValueFromLargeTickData(Marker.Value, StartAngleDegrees, SweepDegrees, tickMarkData);
                         MarkerPath.MoveTo(MarkerCenterPoint.X + TickSettings.LargeTickRadius + ScaledMarkerOffset + ScaledMarkerHeight, MarkerCenterPoint.Y);
                         MarkerPath.LineTo(MarkerCenterPoint.X + TickSettings.LargeTickRadius + ScaledMarkerOffset, MarkerCenterPoint.Y - ScaledMarkerSize / 2f);
                         MarkerPath.LineTo(MarkerCenterPoint.X + TickSettings.LargeTickRadius + ScaledMarkerOffset - ScaledMarkerHeight, MarkerCenterPoint.Y);
@@ -85,7 +83,7 @@ namespace EvraNo.Gauges
                     case DlMarkerType.Type9:
                     case DlMarkerType.Type10:
                     default:
-                        RadialMarkerDrawAngle = GetAngleForValueFromLargeTickData(90d, StartAngleDegrees, SweepDegrees, tickMarkData);
+                        RadialMarkerDrawAngle = GetAngleForValueFromLargeTickData(Marker.Value, StartAngleDegrees, SweepDegrees, tickMarkData);
                         MarkerPath.MoveTo(MarkerCenterPoint.X + TickSettings.LargeTickRadius + ScaledMarkerOffset, MarkerCenterPoint.Y);
                         MarkerPath.LineTo(MarkerCenterPoint.X + TickSettings.LargeTickRadius + ScaledMarkerOffset - ScaledMarkerHeight, MarkerCenterPoint.Y - ScaledMarkerSize / 2f);
                         MarkerPath.LineTo(MarkerCenterPoint.X + TickSettings.LargeTickRadius + ScaledMarkerOffset - ScaledMarkerHeight, MarkerCenterPoint.Y + ScaledMarkerSize / 2f);

@@ -281,6 +281,8 @@ namespace EvraNo.Gauges
             {
                 // New paths are needed because the first ones were already appended to InputPath.
                 // This pass traces the inner edge of the chosen ring.
+                OuterFrame.Dispose ( );
+                InnerFrame.Dispose ( );
                 OuterFrame = new SKPath ( );
                 InnerFrame = new SKPath ( );
 
@@ -358,6 +360,9 @@ namespace EvraNo.Gauges
                         break;
                 }
             }
+            OuterFrame.Dispose ( );
+            InnerFrame.Dispose ( );
+            Face.Dispose ( );
         }
     }
 }

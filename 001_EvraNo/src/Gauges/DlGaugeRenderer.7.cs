@@ -324,6 +324,7 @@ namespace EvraNo.Gauges
                 // outline stays where it is.
                 FacePath.Transform(SKMatrix.CreateRotationDegrees(FrameDirection, FaceRect.MidX, FaceRect.MidY));
                 _GaugeSettings.GetGaugePaint(DlThemePaint.Face).RenderPaint(paintInfo, FacePath);
+                FacePath.Dispose();
             }
         }
 
@@ -357,8 +358,15 @@ namespace EvraNo.Gauges
                 // The rotation is about the shared center of both circles, so the ring keeps its
                 // position and width.
                 FramePath.Transform(SKMatrix.CreateRotationDegrees(FrameDirection, ClipRect.MidX, ClipRect.MidY));
-                _GaugeSettings.GetGaugePaint(DlThemePaint.InnerFrame).RenderPaint(paintInfo, FramePath);
-                paintInfo.Canvas.Restore();
+                try
+                {
+                    _GaugeSettings.GetGaugePaint(DlThemePaint.InnerFrame).RenderPaint(paintInfo, FramePath);
+                }
+                finally
+                {
+                    FramePath.Dispose();
+                    paintInfo.Canvas.Restore();
+                }
             }
         }
 

@@ -125,10 +125,13 @@ namespace EvraNo.Gauges
                     paint.Style = SKPaintStyle.Stroke;
                     paint.StrokeWidth = BaseWidth;
                     paint.StrokeCap = SKStrokeCap.Butt;
-                    tickOffsetPath = paint.GetFillPath(tickOffsetPath);
+                    var arcPath = tickOffsetPath;
+                    tickOffsetPath = paint.GetFillPath(arcPath);
+                    arcPath.Dispose();
                 }
 
                 ColorBandPaint.RenderPaint(paintInfo, tickOffsetPath);
+                tickOffsetPath.Dispose();
             }
         }
 

@@ -671,6 +671,7 @@ namespace EvraNo.Gauges
                 // Filled with the theme's InnerFrame paint. The opposite-wound inner contour
                 // leaves the face showing through.
                 _GaugeSettings.GetGaugePaint(DlThemePaint.InnerFrame).RenderPaint(paintInfo, path);
+                path.Dispose();
 
                 // Must stay matched with the Save above, or the canvas state would leak into later
                 // drawing.

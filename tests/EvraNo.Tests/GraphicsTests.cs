@@ -71,7 +71,9 @@ namespace EvraNo.Tests
             Assert.Equal(2, renderer.Backgrounds);
             Assert.Equal(3, renderer.Foregrounds);
 
+            // A plain repaint request leaves a pending background repaint in place.
             renderer.MarkForRepaint(true);
+            renderer.MarkForRepaint();
             renderer.Render();
             Assert.Equal(3, renderer.Backgrounds);
         }
@@ -128,6 +130,17 @@ namespace EvraNo.Tests
                 Assert.InRange(fitted.Bounds.Height, 29.5, 30.5);
                 Assert.InRange(fitted.Bounds.MidX, 59, 61);
                 Assert.True(fitted.Bounds.Width <= 100.5);
+
+                // Aligned by a reference as large as the curve's ink, the ink lands on the box's corner.
+                using (var curve = new SKPath())
+                {
+                    curve.MoveTo(0, 0);
+                    curve.QuadTo(50, -50, 100, 0);
+                    var ink = curve.TightBounds;
+                    var reference = new DlPathUtilsReferenceSize(new SKPoint(0, 0), -ink.Top, ink.Bottom, -ink.Left, ink.Right);
+                    var aligned = DlPathUtils.FitPathToRect(curve, box, new DlPathUtilsFitmentOptions { scalingMode = DlPathUtilsScalingMode.None, alignmentReference = reference, alignmentHorizontal = DlPathUtilsHorizontalAlignmentMode.AlignLeft, alignmentVertical = DlPathUtilsVerticalAlignmentMode.AlignTop });
+                    Assert.Equal(box.Location, aligned.TightBounds.Location);
+                }
             }
 
             var grid = Paint(p => DlTextLayoutTest.RenderTextLayoutDemo(p), 400, 400);

@@ -408,6 +408,7 @@ namespace EvraNo.Graphics
                     paintInfo.Canvas.DrawRect(errorBounds, paint);
                     paint.Color = SkiaSharp.SKColors.Red;
                     paintInfo.Canvas.DrawPath(newErrorMessage, paint);
+                    newErrorMessage.Dispose();
 
                 }
             }

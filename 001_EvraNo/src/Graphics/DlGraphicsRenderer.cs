@@ -33,12 +33,11 @@ namespace EvraNo.Graphics
     }
 
     /// <summary>
-    /// Sets the background flag to the argument instead of OR-ing it, so passing false also clears
-    /// a background repaint requested earlier.
+    /// Passing false leaves a background repaint requested earlier pending; only Render clears it.
     /// </summary>
     public void MarkForRepaint(bool bInvalidateBackground = false)
     {
-      NeedToPaintBackground = bInvalidateBackground;
+      NeedToPaintBackground = NeedToPaintBackground || bInvalidateBackground;
       NeedToPaintForeground = true;
       InvalidateNeeded = true;
     }
@@ -86,6 +85,7 @@ namespace EvraNo.Graphics
 
         recorder.BeginRecording(new SKRect(0, 0, paintInfo.Width, paintInfo.Height));
         BackgroundLayer = recorder.EndRecording();
+        recorder.Dispose();
       }
       else
       {
@@ -226,7 +226,9 @@ namespace EvraNo.Graphics
               OnPaintCanvasBackground(backgroundPaintInfo);
               BackgroundRenderTime = Time.GetCurrentTimeMillis() - loopStart;
 
+              (BackgroundLayer as SKPicture).Dispose();
               BackgroundLayer = recorder.EndRecording();
+              recorder.Dispose();
               NeedToPaintBackground = false;
             }
 
@@ -244,9 +246,11 @@ namespace EvraNo.Graphics
               ForegroundRenderTime = Time.GetCurrentTimeMillis() - loopStart;
             }
 
-            // The new frame is recorded into a fresh picture. After the swap, the old visible
-            // picture becomes the cache layer.
+            // The new frame is recorded into a fresh picture, replacing the spent cache picture.
+            // After the swap, the old visible picture becomes the cache layer.
+            (CacheLayer as SKPicture).Dispose();
             CacheLayer = visibleRecorder.EndRecording();
+            visibleRecorder.Dispose();
 
             lock (VisibleLayer)
             {

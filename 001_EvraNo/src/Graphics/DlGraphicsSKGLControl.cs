@@ -26,7 +26,7 @@ namespace EvraNo.Graphics
             // alive.
             myWeakReference = new System.WeakReference<DlGraphicsViewRendererInterface>(this);
             Renderer = renderer;
-            Renderer.HardwareAccelerated = false;
+            Renderer.HardwareAccelerated = true;
             this.BackColor = System.Drawing.Color.Transparent;
             base.BackColor = System.Drawing.Color.Transparent;
 

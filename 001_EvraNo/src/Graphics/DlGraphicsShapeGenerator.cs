@@ -561,13 +561,14 @@ namespace EvraNo.Graphics
                         }
                     }
 
-                    // if we went past the end of the line, take one last sample at its end
+                    // if we went past the end of the line, take one last sample at its end, a
+                    // millionth of its length short of it so that the loop test still passes
 
                     lineDist += precision;
 
                     if (lineDist >= lineMeasure.Length && foundUnevenEnd == false)
                     {
-                        lineDist = lineMeasure.Length - Single.Epsilon;
+                        lineDist = lineMeasure.Length * (1f - 1e-6f);
                         foundUnevenEnd = true;
                     }
                 }

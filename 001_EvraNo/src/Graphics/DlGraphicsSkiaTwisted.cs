@@ -340,6 +340,28 @@ namespace EvraNo.Graphics
                         retp.Y = (retp.Y + (dx * fract));
                         break;
                     }
+                    case SKPathVerb.Quad:
+                    case SKPathVerb.Conic:
+                    {
+                        // The segment is measured alone, as parametrize_path does, and the point
+                        // and unit tangent are read at the remaining distance along it.
+                        using (SKPath segment = new SKPath())
+                        {
+                            segment.MoveTo(lastPoint);
+                            if (pathVerb == SKPathVerb.Quad)
+                                segment.QuadTo(pts[1], pts[2]);
+                            else
+                                segment.ConicTo(pts[1], pts[2], iter.ConicWeight());
+
+                            using (SKPathMeasure meas = new SKPathMeasure(segment, false))
+                            {
+                                meas.GetPositionAndTangent(f2, out SKPoint onPoint, out SKPoint tangent);
+                                retp.X = (onPoint.X + (-tangent.Y * f1));
+                                retp.Y = (onPoint.Y + (tangent.X * f1));
+                            }
+                        }
+                        break;
+                    }
                 }
             }
             return retp;

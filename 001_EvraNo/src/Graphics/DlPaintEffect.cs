@@ -455,6 +455,7 @@ namespace EvraNo.Graphics
                 tmpath.AddPathReverse(path);
 
                 paintInfo.Canvas.DrawPath(tmpath, paint);
+                tmpath.Dispose();
                 paintInfo.Canvas.Restore();
             }
         }
@@ -834,7 +835,11 @@ namespace EvraNo.Graphics
                         }
                         else
                         {
-                            paintInfo.Canvas.DrawPicture(picture, tileOffsetX + paintOffsetForBrickPattern, tileOffsetY, new SKPaint { ImageFilter = SKImageFilter.CreateDropShadow(shadowOffsetBasedOnPosition, shadowOffsetBasedOnPosition, shadowSigmaBasedOnIntensity, shadowSigmaBasedOnIntensity, GetPaintEffectColor()) });
+                            using (SKImageFilter shadow = SKImageFilter.CreateDropShadow(shadowOffsetBasedOnPosition, shadowOffsetBasedOnPosition, shadowSigmaBasedOnIntensity, shadowSigmaBasedOnIntensity, GetPaintEffectColor()))
+                            using (SKPaint shadowPaint = new SKPaint { ImageFilter = shadow })
+                            {
+                                paintInfo.Canvas.DrawPicture(picture, tileOffsetX + paintOffsetForBrickPattern, tileOffsetY, shadowPaint);
+                            }
                         }
                     }
                 }

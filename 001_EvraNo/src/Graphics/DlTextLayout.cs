@@ -61,9 +61,10 @@ namespace EvraNo.Graphics
                 if (FontMetrics.StrikeoutPosition != null) strikeoutPosition = FontMetrics.StrikeoutPosition.Value;
                 else strikeoutPosition = FontMetrics.Ascent * 0.3f;
 
+                // The fallback thickness is 5% of the ascent, negated to be positive.
                 float strikeoutThickness;
                 if (FontMetrics.StrikeoutThickness != null) strikeoutThickness = FontMetrics.StrikeoutThickness.Value;
-                else strikeoutThickness = FontMetrics.Ascent * 0.05f;
+                else strikeoutThickness = -FontMetrics.Ascent * 0.05f;
 
                 // The bar's rectangle starts one thickness above the strikeout position and ends
                 // at that position.
@@ -260,6 +261,11 @@ namespace EvraNo.Graphics
             GetMultiLineTextPath(Text, TextOptions, Paint, FontMetrics, ref TextPathObject);
 
             var LayoutedTextPath = LayoutTextPathList(TextOptions, Paint, FontMetrics, TextPathObject);
+            // The line paths were copied into the layout and are not needed any more.
+            foreach (SKPath LinePath in TextPathObject.TextLinePaths)
+            {
+                LinePath.Dispose();
+            }
 
             // The reference offset is applied last, so all alignment math works around the origin.
             LayoutedTextPath.Transform(SKMatrix.CreateTranslation(ReferencePointX, ReferencePointY));

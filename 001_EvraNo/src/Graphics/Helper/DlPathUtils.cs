@@ -115,9 +115,10 @@ namespace EvraNo.Graphics.Helper
             SKMatrix dstMatrix = SKMatrix.CreateIdentity();
             SKRect scalingPathReferenceRect = path.Bounds;
 
-            // These bounds are taken before scaling. The alignment reference margins are measured
-            // against the unscaled path and scaled further down.
-            SKRect alignmentRect = path.Bounds;
+            // These tight bounds are taken before scaling. The alignment reference margins are
+            // measured against the unscaled path and scaled further down, then applied to the
+            // scaled tight bounds.
+            SKRect alignmentRect = path.TightBounds;
 
             if (options == null)
             {

@@ -182,6 +182,7 @@ namespace EvraNo.Graphics.Helper
 
                             paint.Style = SKPaintStyle.Fill;
                             paintInfo.Canvas.DrawPath(result, paint);
+                            result.Dispose();
                             // The target box is outlined so that AspectFill overflow and unused
                             // space are visible.
                             paint.Style = SKPaintStyle.Stroke;

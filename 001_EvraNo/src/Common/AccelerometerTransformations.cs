@@ -94,14 +94,14 @@ namespace EvraNo.Common
             up.Normalize();
             this.Up = up;
 
-            // Right comes from Up and Front, and Up is then recomputed from Right and Front. This
+            // Right comes from Up and Front, and Up is then recomputed from Front and Right. This
             // keeps all three axes mutually perpendicular even when Front was not perpendicular to
-            // gravity.
+            // gravity, and Up still points against gravity.
             AccelVector right = this.Up.Cross(this.Front);
             right.Normalize();
             this.Right = right;
 
-            up = this.Right.Cross(this.Front);
+            up = this.Front.Cross(this.Right);
             up.Normalize();
             this.Up = up;
 
@@ -284,13 +284,12 @@ namespace EvraNo.Common
             this.m_PitchingDegrees = Pitching;
 
             // The first reading after a reset defines level. Its angles are stored negated, so the
-            // getters report zero then and deviations from it afterwards.
+            // getters, which add them to the kept angles, report zero then and deviations from it
+            // afterwards.
             if (m_bSaveRollPitchCorrection == true)
             {
                 m_RollingCorrection = -this.m_RollingDegrees;
                 m_PitchingCorrection = -this.m_PitchingDegrees;
-                m_RollingDegrees = 0.0f;
-                m_PitchingDegrees = 0.0f;
                 m_bSaveRollPitchCorrection = false;
             }
         }

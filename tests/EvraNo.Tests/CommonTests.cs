@@ -80,6 +80,15 @@ namespace EvraNo.Tests
             File.WriteAllText(other, "not a debug log");
             Assert.Null(DebugLog.OpenDebugLog(other));
             Directory.Delete(dir, true);
+
+            // Messages logged on a worker thread while the log is dumped.
+            var writer = new Thread(() =>
+            {
+                for (int i = 0; i < 20000; i++) DebugLog.WriteDebugString("worker " + i);
+            });
+            writer.Start();
+            while (writer.IsAlive) DebugLog.DumpAllMessages();
+            writer.Join();
         }
     }
 }

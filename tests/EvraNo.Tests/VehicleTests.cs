@@ -96,6 +96,40 @@ namespace EvraNo.Tests
         }
 
         [Fact]
+        public void PartialIdentifierDeliversEachValueOnceAndModulesLeave()
+        {
+            var calls = new Dictionary<DataValue, int>();
+            Source.SubscribeToDataItemUpdate("::SPEED", v => { lock (calls) calls[v] = calls.TryGetValue(v, out int n) ? n + 1 : 1; });
+            Source.RequestConnectionStatus(Status.Connected);
+            Assert.True(WaitFor(() => { lock (calls) return calls.Keys.Select(v => v.PidKey).Distinct().Count() == 2; }));
+            lock (calls) Assert.All(calls.Values, n => Assert.Equal(1, n));
+
+            // A removed module no longer belongs to the vehicle.
+            var module = Source.Children[0];
+            Assert.True(Source.RemoveDataSource(module));
+            Assert.Equal(":" + module.Identifier + ":", module.FullIdentifierPath);
+        }
+
+        [Fact]
+        public void LocksDoNotOverlap()
+        {
+            var device = VehicleDevice.OpenDevice(VehicleDeviceType.PassThruScopeRedirect);
+            try
+            {
+                var channel = device.ConnectChannel(VehicleProtocol.ISO15765_11BIT_500K);
+                Assert.NotNull(channel.LockRequest(0x7DF, 0x7E8));
+                // Receiving 0x7E0 to 0x7EF takes in 0x7E8, which is locked already.
+                var range = new Channel.LockId { Id = 0x7E0, Mask = 0xFFFFFFF0 };
+                Assert.Null(channel.LockRequest(new Channel.LockId { Id = 0x7E0, Mask = 0xFFFFFFFF }, range));
+                Assert.NotNull(channel.LockRequest(0x7E0, 0x7E9));
+            }
+            finally
+            {
+                device.CloseDevice();
+            }
+        }
+
+        [Fact]
         public void CalculatesAccelerationFuelFlowAndDistance()
         {
             var values = new Dictionary<uint, DataValue>();
@@ -150,6 +184,34 @@ namespace EvraNo.Tests
             Assert.Equal("HH:MM:SS,Engine Speed,Vehicle Speed", lines[3]);
             Assert.True(lines.Length > 5);
             Assert.All(lines.Skip(4), row => Assert.Matches("^=\"\\d\\d:\\d\\d:\\d\\d\\.\\d{3}\",(3000,|,80)$", row));
+
+            // Stopping while another thread delivers updates ends the log without an error there.
+            var items = new Dictionary<uint, DataItemInfo> { { 10033, ModuleDataSource.MasterPidInfoList[10033] } };
+            var update = new List<DataValue> { new DataValue(10033, Unit.RotationalSpeed_RevolutionsPerMinute, 3000.0) };
+            for (int run = 0; run < 2000; run++)
+            {
+                var racing = new DataLogWriter(new MemoryStream(), "EvraNo");
+                racing.OnStartMonitoring(items);
+                Exception error = null;
+                int rows = 0;
+                var feeder = new Thread(() =>
+                {
+                    try
+                    {
+                        while (racing.Monitoring)
+                        {
+                            racing.OnDataUpdate(update);
+                            Interlocked.Increment(ref rows);
+                        }
+                    }
+                    catch (Exception e) { error = e; }
+                });
+                feeder.Start();
+                while (Volatile.Read(ref rows) == 0) Thread.Yield();
+                racing.OnStopMonitoring();
+                feeder.Join();
+                Assert.Null(error);
+            }
         }
     }
 }

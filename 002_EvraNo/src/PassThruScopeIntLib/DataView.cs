@@ -594,6 +594,16 @@ namespace PassThruScopeIntLib
             // The entry is removed before the host page is disposed, so later calls with this
             // handle fail with Error_InvalidDashboard. This includes a second destroy.
             ViewInfoMap.Remove(hWndDashboard);
+            // An active log is closed as the log button closes it, then the subscriptions, the
+            // worker and the device connection end with the page.
+            if (p.Logger != null)
+            {
+                p.Logger.OnStopMonitoring();
+                p.ContainerVehicle.ConnectedDataSource.RemoveDataSourceOutput(p.Logger);
+                p.Logger = null;
+            }
+            p.ContainerVehicle.ConnectedDataSource.UnsubscribeAndUnmonitorAllItemUpdates();
+            p.ContainerVehicle.DestroyVehicleDataSource();
             p.hostPage.hwndSource.Dispose();
 
             return StatusCode.Success;
@@ -695,8 +705,13 @@ namespace PassThruScopeIntLib
                                     switch(p.ContainerVehicle.ModulePidStatus["obdii"][pid].Status)
                                     {
                                         case VehiclePidStatus.SupportedStatusEnum.Supported:
+                                            // A PID with no value yet keeps its cell until one
+                                            // arrives; the other rows are still refreshed.
+                                            if (!p.PidValueStorage.TryGetValue(pid, out DataValue pidValue))
+                                            {
+                                                break;
+                                            }
                                             //Perform the dropdown operation here.
-                                            var pidValue = p.PidValueStorage[pid];
                                             // The unit shown is the one picked in this row's combo
                                             // box: its SelectedIndex indexes
                                             // PidUnitDropDownOptions, which holds the units in the
@@ -943,10 +958,14 @@ namespace PassThruScopeIntLib
             {
                 // Cleared first so pressing Accept more than once gives a single copy of each key.
                 SelectedKeyList.Clear();
-                foreach (ModuleSelectionData m in treeData)
+                List<ModuleSelectionData> modules = new List<ModuleSelectionData>(treeData);
+                for (int i = 0; i < modules.Count; i++)
                 {
+                    ModuleSelectionData m = modules[i];
                     if (m.EnabledBox.IsChecked == true)
                     {
+                        // Child modules are walked right after their parent.
+                        modules.InsertRange(i + 1, m.ChildModules);
                         // Keys are collected module by module in tree order, and within a module
                         // in parameter order; this becomes the row order on the page.
                         foreach (ParameterSelectionData p in m.Parameters)

@@ -39,7 +39,11 @@ namespace EvraNo.DataLog {
 		/// </summary>
 		public void OnDataUpdate(List<DataSource.DataValue> List) {
 			if (Monitoring) {
-				lock (m_sw) {
+				lock (m_outStream) {
+					// Stopping may have closed the writer while this update waited for the lock.
+					if (!Monitoring) {
+						return;
+					}
 					m_sbOutput.Clear();
 					m_sbOutput.Append(GetTimeStampString(AdjustedTimestamp(List[0].TimeStamp)) + ",");
 
@@ -109,11 +113,11 @@ namespace EvraNo.DataLog {
 
 		/// <summary>
 		/// Cleared before taking the lock so that updates arriving later skip writing. This closes
-		/// the stream passed to the constructor.
+		/// the stream passed to the constructor, which is also the lock both sides take.
 		/// </summary>
 		public void OnStopMonitoring() {
 			Monitoring = false;
-			lock (m_sw) {
+			lock (m_outStream) {
 				m_sw.Flush();
 				m_sw.Close();
 				m_sw = null;

@@ -109,8 +109,9 @@ namespace EvraNo.DataSource {
 		}
 
 		public bool RemoveDataSource(DataSource DataSource) {
-			if (Children.Count > 0) {
-				return Children.Remove(DataSource);
+			if (Children.Count > 0 && Children.Remove(DataSource)) {
+				DataSource.Parent = null;
+				return true;
 			}
 			return false;
 		}
@@ -279,9 +280,12 @@ namespace EvraNo.DataSource {
 					AddCallbackForDataItem(Identifier, Callback);
 					return;
 				} else {
+					// Own keys are listed first, so none is owned here. Each child registers the
+					// callback once for all its matching keys.
 					foreach (DataSource Child in Children) {
 						Child.AddCallbackForDataItem(Identifier, Callback);
 					}
+					return;
 				}
 			}
 		}

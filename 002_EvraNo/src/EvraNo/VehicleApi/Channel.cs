@@ -117,18 +117,19 @@ namespace EvraNo.VehicleApi
                 return null;
             }
 
+            // A requested ID overlaps a lock when the two agree on the bits both masks keep.
             foreach (var l in MsgLocks)
             {
                 foreach (var SendId in SendIds)
                 {
-                    if (l.IsLockedForSend(SendId.Id))
+                    if (l.IsLockedForSend(SendId.Id, SendId.Mask))
                     {
                         return null;
                     }
                 }
                 foreach (var RecvId in RecvIds)
                 {
-                    if (l.IsLockedForRecv(RecvId.Id))
+                    if (l.IsLockedForRecv(RecvId.Id, RecvId.Mask))
                     {
                         return null;
                     }
@@ -163,11 +164,11 @@ namespace EvraNo.VehicleApi
                 this.RecvMsgCallback = null;
                 MsgRecvBuffer = new List<VehicleMessage>();
             }
-            public bool IsLockedForSend(uint TestId)
+            public bool IsLockedForSend(uint TestId, uint TestMask = 0xFFFFFFFF)
             {
                 foreach (var SendId in this.SendIds)
                 {
-                    if ((SendId.Id & SendId.Mask) == (TestId & SendId.Mask))
+                    if ((SendId.Id & SendId.Mask & TestMask) == (TestId & SendId.Mask & TestMask))
                     {
                         return true;
                     }
@@ -175,11 +176,11 @@ namespace EvraNo.VehicleApi
                 return false;
             }
 
-            public bool IsLockedForRecv(uint TestId)
+            public bool IsLockedForRecv(uint TestId, uint TestMask = 0xFFFFFFFF)
             {
                 foreach (var RecvId in this.RecvIds)
                 {
-                    if ((RecvId.Id & RecvId.Mask) == (TestId & RecvId.Mask))
+                    if ((RecvId.Id & RecvId.Mask & TestMask) == (TestId & RecvId.Mask & TestMask))
                     {
                         return true;
                     }

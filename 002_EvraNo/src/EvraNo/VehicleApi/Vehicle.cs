@@ -96,9 +96,9 @@ namespace EvraNo.VehicleApi
                 ModuleIdsForDataSource.AddRange(ModuleIds);
                 foreach (string DisabledModuleId in DisabledModuleIds)
                 {
-                    // List.Remove drops only the first match, so an id listed both globally and
-                    // for this vehicle keeps one copy.
-                    ModuleIdsForDataSource.Remove(DisabledModuleId);
+                    // Every copy is dropped, so an id listed both globally and for this vehicle is
+                    // left out entirely.
+                    ModuleIdsForDataSource.RemoveAll(Id => Id == DisabledModuleId);
                 }
                 _ConnectedDataSource = new VehicleDataSource(this, ModuleIdsForDataSource);
             }

@@ -457,8 +457,8 @@ namespace EvraNo.VehicleApi
                                 // Make work on a single module data source, from top of the list
                                 var moduleDataSource = ModulesToProcess[0];
                                 // Round robin: take the front module, poll it, and append it at
-                                // the back. Exceptions from Worker are swallowed, so the module
-                                // always goes back in the list.
+                                // the back. Exceptions from Worker are logged and passed over, so
+                                // the module always goes back in the list.
                                 ModulesToProcess.RemoveAt(0);
 
                                 // Request some data
@@ -466,9 +466,9 @@ namespace EvraNo.VehicleApi
                                 {
                                     moduleDataSource.Worker();
                                 }
-                                catch (Exception)
+                                catch (Exception ex)
                                 {
-
+                                    DebugLog.WriteDebugString("ModuleDataSource Worker exception: " + ex.ToString());
                                 }
                                 
                                 // Replace module at bottom of list;
@@ -559,11 +559,13 @@ namespace EvraNo.VehicleApi
                     WorkerTaskCancel.Dispose();
                 }
                 
-                // Initialize
+                // Initialize; the task keeps its own token, so a later stop or restart cannot
+                // change what it watches.
                 WorkerTaskCancel = new CancellationTokenSource();
+                CancellationToken Token = WorkerTaskCancel.Token;
 
                 Task.Factory.StartNew(
-                    () => { this.WorkerTask(this.WorkerTaskCancel.Token).Wait(); },
+                    () => { this.WorkerTask(Token).Wait(); },
                     TaskCreationOptions.LongRunning);
             }
         }

@@ -157,7 +157,8 @@ namespace EvraNo.VehicleApi
             {
                 WorkerTaskCancel?.Dispose();
                 WorkerTaskCancel = new CancellationTokenSource();
-                Task.Factory.StartNew(() => WorkerTask(WorkerTaskCancel.Token), TaskCreationOptions.LongRunning);
+                CancellationToken Token = WorkerTaskCancel.Token;
+                Task.Factory.StartNew(() => WorkerTask(Token), TaskCreationOptions.LongRunning);
             }
         }
 
@@ -190,7 +191,11 @@ namespace EvraNo.VehicleApi
                             if (msg.Protocol == Chan.Protocol)
                             {
                                 DebugLog.WriteDebugString("Sending message: " + msg);
-                                WorkerSendMessage(Chan, msg);
+                                VehicleError SendError = WorkerSendMessage(Chan, msg);
+                                if (SendError != VehicleError.None)
+                                {
+                                    DebugLog.WriteDebugString("Sending failed (" + SendError + "), message dropped: " + msg);
+                                }
                             }
                             else
                             {

@@ -72,19 +72,21 @@ namespace EvraNo.Common.Debug
                 if (!Directory.Exists(Dir))
                     Directory.CreateDirectory(Dir);
                 FilePath = Path.Combine(Dir, "debuglog_" + DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + ".dltr");
-                Stream fileStream = new FileStream(FilePath, FileMode.Create, FileAccess.Write, FileShare.Read);
                 DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(ObservableCollection<MessageData>));
-                AesEncryptedStream encryptedStream = new AesEncryptedStream(fileStream, K, I);
-                Stream gzipStream = new GZipStream(encryptedStream, CompressionMode.Compress, true);
-                serializer.WriteObject(gzipStream, DebugMessages);
-                gzipStream.Close();
-                gzipStream.Dispose();
-                encryptedStream.Dispose();
-                fileStream.Dispose();
+                using (Stream fileStream = new FileStream(FilePath, FileMode.Create, FileAccess.Write, FileShare.Read))
+                using (AesEncryptedStream encryptedStream = new AesEncryptedStream(fileStream, K, I))
+                using (Stream gzipStream = new GZipStream(encryptedStream, CompressionMode.Compress, true))
+                {
+                    lock (DebugMessages)
+                    {
+                        serializer.WriteObject(gzipStream, DebugMessages);
+                    }
+                }
             }
             catch (Exception)
             {
-
+                // No log file was written, so no path is given back.
+                FilePath = "";
             }
             return FilePath;
         }
@@ -138,22 +140,26 @@ namespace EvraNo.Common.Debug
             if (UI_Context == null)
                 UI_Context = System.Threading.SynchronizationContext.Current;
 
-            DebugMessages.Add(data);
-            if (data.Type == MessageType.User)
-                UserDebugMessages.Add(data);
-            while (DebugMessages.Count > MaxStoredMessages && MaxStoredMessages != 0)
+            lock (DebugMessages)
             {
-                //Remove oldest non-permanent message
-                int toRemove = DebugMessages.ToList().FindIndex(msg => msg != null && !msg.Permanent);
-                if (toRemove >= 0)
+                DebugMessages.Add(data);
+                if (data.Type == MessageType.User)
+                    UserDebugMessages.Add(data);
+                while (DebugMessages.Count > MaxStoredMessages && MaxStoredMessages != 0)
                 {
-                    UserDebugMessages.Remove(DebugMessages[toRemove]);
-                    DebugMessages.RemoveAt(toRemove);
-                }
-                else
-                {
-                    DebugMessages.RemoveAt(0);
-                    break;
+                    //Remove oldest non-permanent message
+                    int toRemove = DebugMessages.ToList().FindIndex(msg => msg != null && !msg.Permanent);
+                    if (toRemove >= 0)
+                    {
+                        UserDebugMessages.Remove(DebugMessages[toRemove]);
+                        DebugMessages.RemoveAt(toRemove);
+                    }
+                    else
+                    {
+                        UserDebugMessages.Remove(DebugMessages[0]);
+                        DebugMessages.RemoveAt(0);
+                        break;
+                    }
                 }
             }
             try
@@ -217,6 +223,7 @@ namespace EvraNo.Common.Debug
                 {
                     if (DebugMessages[i].Type == DebugLevel)
                     {
+                        UserDebugMessages.Remove(DebugMessages[i]);
                         DebugMessages.RemoveAt(i);
                     }
                 }
@@ -228,6 +235,7 @@ namespace EvraNo.Common.Debug
             lock (DebugMessages)
             {
                 DebugMessages.Clear();
+                UserDebugMessages.Clear();
             }
         }
     }

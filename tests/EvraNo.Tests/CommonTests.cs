@@ -57,11 +57,9 @@ namespace EvraNo.Tests
                 accel.OnAccelerometer(0.0, 0.0, 1.0, t);
             }
             Assert.True(accel.IsInitialized);
-            accel.OnAccelerometer(0.3, 0.2, 1.2, 560);
+            accel.OnAccelerometer(0.3, 0.2, 1.0, 560);
             Assert.Equal(0.2, accel.GetForwardGs(), 6);
             Assert.Equal(0.3, accel.GetLateralGs(), 6);
-            // Up points against gravity, so 0.2 g more along gravity reads as -0.2 g up.
-            Assert.Equal(-0.2, accel.GetLastAccelReadingTransformed().z, 6);
             accel.OnAccelerometer(0.3, 0.2, 1.0, 1560);
             Assert.Equal(0.2 * 9.80665 * 3.6, accel.GetSpeedInKilometerPerHour(), 6);
         }

@@ -594,13 +594,11 @@ namespace PassThruScopeIntLib
             // The entry is removed before the host page is disposed, so later calls with this
             // handle fail with Error_InvalidDashboard. This includes a second destroy.
             ViewInfoMap.Remove(hWndDashboard);
-            // An active log is closed as the log button closes it, then the subscriptions, the
-            // worker and the device connection end with the page.
+            // An active log is closed by the log button's own handler, then the subscriptions,
+            // the worker and the device connection end with the page.
             if (p.Logger != null)
             {
-                p.Logger.OnStopMonitoring();
-                p.ContainerVehicle.ConnectedDataSource.RemoveDataSourceOutput(p.Logger);
-                p.Logger = null;
+                p.OnLogFile(null, EventArgs.Empty);
             }
             p.ContainerVehicle.ConnectedDataSource.UnsubscribeAndUnmonitorAllItemUpdates();
             p.ContainerVehicle.DestroyVehicleDataSource();

@@ -209,7 +209,7 @@ namespace EvraNo.Common
                 double twoPointsDiff = TargetValue - InitialValue;
                 // For example, a glide from 0 to 100 over 333 ms that is read 111 ms in gives
                 // 33.3.
-                double ratioOfCompletion = (double)(TimeSinceSet()) / (double)TimeConstraint;
+                double ratioOfCompletion = (double)TimeSinceSet() / TimeConstraint;
                 PointedValue = InitialValue + (twoPointsDiff * ratioOfCompletion);
             }
         }
@@ -220,7 +220,7 @@ namespace EvraNo.Common
             if (PointedValue < TargetValue)
             {
                 // For example, RateConstraint 100 with 50 ms since the last step moves 5 units.
-                double investment = (double)TimeSinceSet() * RateConstraint / 1000.0d;
+                double investment = TimeSinceSet() * RateConstraint / 1000.0d;
 
                 if (PointedValue + investment >= TargetValue)
                 {
@@ -237,7 +237,7 @@ namespace EvraNo.Common
             }
             else if (PointedValue > TargetValue)
             {
-                double investment = (double)TimeSinceSet() * RateConstraint / 1000.0d;
+                double investment = TimeSinceSet() * RateConstraint / 1000.0d;
 
                 if (PointedValue - investment <= TargetValue)
                 {

@@ -210,7 +210,7 @@ namespace EvraNo.Gauges
                 // Opacity grows with the size of the move and is the same for every segment: 0.16
                 // plus up to 0.17, reaching the 0.33 ceiling at 9° or more. A 4.5° move gives 0.16
                 // + 0.5 × 0.17 = 0.245.
-                float baseOpacity = (float)0.16 + (Math.Min((Math.Abs(CurrentDegrees - LastDegrees)) / (float)9, 1)) * (float)0.17;
+                float baseOpacity = (float)0.16 + (Math.Min((Math.Abs(CurrentDegrees - LastDegrees)) / 9, 1)) * (float)0.17;
 
                 // The trail starts at the needle's current angle and steps back toward the
                 // previous angle. The step grows by 0.1° each pass, so segments crowd near the
@@ -245,7 +245,7 @@ namespace EvraNo.Gauges
                     var paint = new DlPaint() { PaintType = DlPaintType.SolidColor };
                     paint.PaintColors.Add((DlColor)new SKColor((uint)_GaugeSettings.GetGaugePaint(DlThemePaint.Pointer).GetPaintColor(0, SKColors.Red)));
                     paint.PaintColors[0]._Opacity = BlurOpacity;
-                    paint._PaintEffects.Add(new DlPaintEffect(DlPaintEffectType.Blur) { _PaintEffectIntensity = (float)0f });
+                    paint._PaintEffects.Add(new DlPaintEffect(DlPaintEffectType.Blur) { _PaintEffectIntensity = 0f });
                     paint.RenderPaint(paintInfo, BlurPath);
 
                 }
@@ -359,7 +359,7 @@ namespace EvraNo.Gauges
             // cut through it.
             for (int i = 0; i < HoleCount; i++)
             {
-                SKPoint p = DlGraphicsHelper.RotatePointAroundCenterPoint(360f / (float)HoleCount * i, new SKPoint(_GaugeRuntimeData.GaugeCenterPoint.X, _GaugeRuntimeData.GaugeCenterPoint.Y - BoltCenterRadius), _GaugeRuntimeData.GaugeCenterPoint);
+                SKPoint p = DlGraphicsHelper.RotatePointAroundCenterPoint(360f / HoleCount * i, new SKPoint(_GaugeRuntimeData.GaugeCenterPoint.X, _GaugeRuntimeData.GaugeCenterPoint.Y - BoltCenterRadius), _GaugeRuntimeData.GaugeCenterPoint);
                 path.AddCircle(p.X, p.Y, BoltRadius / 2f, pathDirection);
             }
         }

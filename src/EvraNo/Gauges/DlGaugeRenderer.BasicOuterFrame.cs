@@ -419,7 +419,7 @@ namespace EvraNo.Gauges
                 // This rotation runs after every shape is built, so it adds to any angle a shape
                 // applies itself, such as the 45° of Type19. The pivot is the outer rectangle's
                 // centre, which is the gauge centre, so the frame turns in place.
-                FramePath.Transform(SKMatrix.MakeRotationDegrees((float)GaugeFrameRotation, OuterFrameRect.MidX, OuterFrameRect.MidY));
+                FramePath.Transform(SKMatrix.MakeRotationDegrees(GaugeFrameRotation, OuterFrameRect.MidX, OuterFrameRect.MidY));
                 // Painting comes after the rotation, so the theme paint applies to the final
                 // turned outline.
                 _GaugeSettings.GetGaugePaint(DlThemePaint.OuterFrame).RenderPaint(paintInfo, FramePath);

@@ -28,7 +28,7 @@ namespace EvraNo.Gauges
             // area gives GaugeSize 300 and GaugeRadius 150. Float division keeps the half for odd
             // sizes, so 301 gives 150.5.
             this._GaugeRuntimeData.GaugeSize = Math.Min(paintInfo.Width, paintInfo.Height);
-            this._GaugeRuntimeData.GaugeRadius = (float)this._GaugeRuntimeData.GaugeSize / 2;
+            this._GaugeRuntimeData.GaugeRadius = this._GaugeRuntimeData.GaugeSize / 2;
 
             this._GaugeRuntimeData.bDrawTitle = GaugeOptions.GetOptionValueBool(DlGaugeOption.Title_Enabled);
             // Position options are fractions of the centered square, with 0.5 meaning the gauge
@@ -136,7 +136,7 @@ namespace EvraNo.Gauges
             this._GaugeRuntimeData.TickSettings.LargeTickPosition = (DlTickMarkPosition)GaugeOptions.GetOptionValueObject(DlGaugeOption.LargeTick_Position);
             // Width is scaled by a tenth of GaugeSize, so a width option of 0.1 on a 300 gauge
             // gives 3.
-            this._GaugeRuntimeData.TickSettings.LargeTickWidth = ((float)this._GaugeRuntimeData.GaugeSize / 10) * GaugeOptions.GetOptionValueFloat(DlGaugeOption.LargeTick_Width);
+            this._GaugeRuntimeData.TickSettings.LargeTickWidth = (this._GaugeRuntimeData.GaugeSize / 10) * GaugeOptions.GetOptionValueFloat(DlGaugeOption.LargeTick_Width);
             this._GaugeRuntimeData.TickSettings.bDrawLargeTickLabels = GaugeOptions.GetOptionValueBool(DlGaugeOption.LargeTick_LabelsEnabled);
             this._GaugeRuntimeData.TickSettings.LargeTickLabelOffset = this._GaugeRuntimeData.GaugeSize * GaugeOptions.GetOptionValueFloat(DlGaugeOption.LargeTick_LabelOffset);
             this._GaugeRuntimeData.TickSettings.LargeTickLabelType = (DlTickLabelType)GaugeOptions.GetOptionValueObject(DlGaugeOption.LargeTick_LabelType);
@@ -154,7 +154,7 @@ namespace EvraNo.Gauges
             this._GaugeRuntimeData.TickSettings.MediumTickLength = this._GaugeRuntimeData.GaugeSize * GaugeOptions.GetOptionValueFloat(DlGaugeOption.MediumTick_Length);
             this._GaugeRuntimeData.TickSettings.MediumTickType = (DlTickMarkType)GaugeOptions.GetOptionValueObject(DlGaugeOption.MediumTick_Type);
             this._GaugeRuntimeData.TickSettings.MediumTickPosition = (DlTickMarkPosition)GaugeOptions.GetOptionValueObject(DlGaugeOption.MediumTick_Position);
-            this._GaugeRuntimeData.TickSettings.MediumTickWidth = ((float)this._GaugeRuntimeData.GaugeSize / 10) * GaugeOptions.GetOptionValueFloat(DlGaugeOption.MediumTick_Width);
+            this._GaugeRuntimeData.TickSettings.MediumTickWidth = (this._GaugeRuntimeData.GaugeSize / 10) * GaugeOptions.GetOptionValueFloat(DlGaugeOption.MediumTick_Width);
             this._GaugeRuntimeData.TickSettings.bDrawMediumTickLabels = GaugeOptions.GetOptionValueBool(DlGaugeOption.MediumTick_LabelsEnabled);
             this._GaugeRuntimeData.TickSettings.MediumTickLabelOffset = this._GaugeRuntimeData.GaugeSize * GaugeOptions.GetOptionValueFloat(DlGaugeOption.MediumTick_LabelOffset);
             this._GaugeRuntimeData.TickSettings.MediumTickLabelType = (DlTickLabelType)GaugeOptions.GetOptionValueObject(DlGaugeOption.MediumTick_LabelType);
@@ -172,7 +172,7 @@ namespace EvraNo.Gauges
             this._GaugeRuntimeData.TickSettings.SmallTickLength = this._GaugeRuntimeData.GaugeSize * GaugeOptions.GetOptionValueFloat(DlGaugeOption.SmallTick_Length);
             this._GaugeRuntimeData.TickSettings.SmallTickType = (DlTickMarkType)GaugeOptions.GetOptionValueObject(DlGaugeOption.SmallTick_Type);
             this._GaugeRuntimeData.TickSettings.SmallTickPosition = (DlTickMarkPosition)GaugeOptions.GetOptionValueObject(DlGaugeOption.SmallTick_Position);
-            this._GaugeRuntimeData.TickSettings.SmallTickWidth = ((float)this._GaugeRuntimeData.GaugeSize / 10) * GaugeOptions.GetOptionValueFloat(DlGaugeOption.SmallTick_Width);
+            this._GaugeRuntimeData.TickSettings.SmallTickWidth = (this._GaugeRuntimeData.GaugeSize / 10) * GaugeOptions.GetOptionValueFloat(DlGaugeOption.SmallTick_Width);
             this._GaugeRuntimeData.TickSettings.bDrawSmallTickLabels = GaugeOptions.GetOptionValueBool(DlGaugeOption.SmallTick_LabelsEnabled);
             this._GaugeRuntimeData.TickSettings.SmallTickLabelOffset = this._GaugeRuntimeData.GaugeSize * GaugeOptions.GetOptionValueFloat(DlGaugeOption.SmallTick_LabelOffset);
             this._GaugeRuntimeData.TickSettings.SmallTickLabelType = (DlTickLabelType)GaugeOptions.GetOptionValueObject(DlGaugeOption.SmallTick_LabelType);

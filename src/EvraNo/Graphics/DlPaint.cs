@@ -707,7 +707,7 @@ namespace EvraNo.Graphics
                     // Rotates the drawing 45 degrees about the tile centre. Corners of the band
                     // that fall outside the bitmap are cut off.
                     prePatternCanvas.Translate(prePatternWidth / 2, prePatternHeight / 2);
-                    prePatternCanvas.RotateDegrees((float)-45);
+                    prePatternCanvas.RotateDegrees(-45);
                     prePatternCanvas.Translate(-(prePatternWidth / 2), -(prePatternHeight / 2));
                     //Build Pattern...
                     using (var colorShader1 = SKShader.CreateLinearGradient(new SKPoint(prePatternWidth / 2, 0), new SKPoint(prePatternWidth / 2, prePatternHeight), new SKColor[] { colorGray, colorBlack }, null, SKShaderTileMode.Clamp))

@@ -39,18 +39,18 @@ namespace VividGaugeIntLib
     {
       SKColor background = JsonHelper.GetColorValueWithDefault(strDashboardSettings, "BackgroundColor", SKColors.White);
 
-      DashboardInfo p = new DashboardInfo();
-      p.hostPage = DashboardVisualHost.CreateDashboardVisualHost(hWndParent, Color.FromArgb(background.Alpha, background.Red, background.Green, background.Blue));
-      p.gaugeCanvas = new Canvas();
+      DashboardInfo dashboardInfo = new DashboardInfo();
+      dashboardInfo.hostPage = DashboardVisualHost.CreateDashboardVisualHost(hWndParent, Color.FromArgb(background.Alpha, background.Red, background.Green, background.Blue));
+      dashboardInfo.gaugeCanvas = new Canvas();
 
       // The wallpaper fills the page, and the gauges' canvas lies on top of it.
       Grid grid = new Grid();
       grid.Children.Add(new DlGraphicsSKElement(new DlDashboardBackgroundRenderer()));
-      grid.Children.Add(p.gaugeCanvas);
-      p.hostPage.Content = grid;
+      grid.Children.Add(dashboardInfo.gaugeCanvas);
+      dashboardInfo.hostPage.Content = grid;
 
-      hWndDashboard = p.hostPage.hwndSource.Handle;
-      DashboardInfoMap.Add(hWndDashboard, p);
+      hWndDashboard = dashboardInfo.hostPage.hwndSource.Handle;
+      DashboardInfoMap.Add(hWndDashboard, dashboardInfo);
       return StatusCode.Success;
     }
 
@@ -59,13 +59,13 @@ namespace VividGaugeIntLib
     /// </summary>
     public static StatusCode DestroyDashboardInternal(IntPtr hWndDashboard)
     {
-      DashboardInfo p;
-      if (!DashboardInfoMap.TryGetValue(hWndDashboard, out p))
+      DashboardInfo dashboardInfo;
+      if (!DashboardInfoMap.TryGetValue(hWndDashboard, out dashboardInfo))
       {
         return StatusCode.Error_InvalidDashboard;
       }
       DashboardInfoMap.Remove(hWndDashboard);
-      p.hostPage.hwndSource.Dispose();
+      dashboardInfo.hostPage.hwndSource.Dispose();
       return StatusCode.Success;
     }
 
@@ -77,8 +77,8 @@ namespace VividGaugeIntLib
     /// </summary>
     public static StatusCode CreateGaugeInternal(IntPtr hWndDashboard, string strGaugeSettings, IntPtr pGaugeId)
     {
-      DashboardInfo p;
-      if (!DashboardInfoMap.TryGetValue(hWndDashboard, out p))
+      DashboardInfo dashboardInfo;
+      if (!DashboardInfoMap.TryGetValue(hWndDashboard, out dashboardInfo))
       {
         return StatusCode.Error_InvalidDashboard;
       }
@@ -98,10 +98,10 @@ namespace VividGaugeIntLib
       };
       Canvas.SetLeft(element, JsonHelper.GetFloatValueWithDefault(json, "X", 0));
       Canvas.SetTop(element, JsonHelper.GetFloatValueWithDefault(json, "Y", 0));
-      p.gaugeCanvas.Children.Add(element);
+      dashboardInfo.gaugeCanvas.Children.Add(element);
 
-      int gaugeId = p.NextGaugeId++;
-      p.Gauges[gaugeId] = element;
+      int gaugeId = dashboardInfo.NextGaugeId++;
+      dashboardInfo.Gauges[gaugeId] = element;
       Marshal.WriteInt32(pGaugeId, gaugeId);
       return StatusCode.Success;
     }
@@ -111,7 +111,7 @@ namespace VividGaugeIntLib
     /// </summary>
     public static StatusCode UpdateGaugeInternal(IntPtr hWndDashboard, int GaugeId, double Value)
     {
-      StatusCode status = FindGauge(hWndDashboard, GaugeId, out DashboardInfo p, out DlGraphicsSKElement element);
+      StatusCode status = FindGauge(hWndDashboard, GaugeId, out DashboardInfo dashboardInfo, out DlGraphicsSKElement element);
       if (status == StatusCode.Success)
       {
         DlGaugeRenderer gauge = (DlGaugeRenderer)element.Renderer;
@@ -123,23 +123,23 @@ namespace VividGaugeIntLib
 
     public static StatusCode DestroyGaugeInternal(IntPtr hWndDashboard, int GaugeId)
     {
-      StatusCode status = FindGauge(hWndDashboard, GaugeId, out DashboardInfo p, out DlGraphicsSKElement element);
+      StatusCode status = FindGauge(hWndDashboard, GaugeId, out DashboardInfo dashboardInfo, out DlGraphicsSKElement element);
       if (status == StatusCode.Success)
       {
-        p.Gauges.Remove(GaugeId);
-        p.gaugeCanvas.Children.Remove(element);
+        dashboardInfo.Gauges.Remove(GaugeId);
+        dashboardInfo.gaugeCanvas.Children.Remove(element);
       }
       return status;
     }
 
-    private static StatusCode FindGauge(IntPtr hWndDashboard, int GaugeId, out DashboardInfo p, out DlGraphicsSKElement element)
+    private static StatusCode FindGauge(IntPtr hWndDashboard, int GaugeId, out DashboardInfo dashboardInfo, out DlGraphicsSKElement element)
     {
       element = null;
-      if (!DashboardInfoMap.TryGetValue(hWndDashboard, out p))
+      if (!DashboardInfoMap.TryGetValue(hWndDashboard, out dashboardInfo))
       {
         return StatusCode.Error_InvalidDashboard;
       }
-      return p.Gauges.TryGetValue(GaugeId, out element) ? StatusCode.Success : StatusCode.Error_InvalidGauge;
+      return dashboardInfo.Gauges.TryGetValue(GaugeId, out element) ? StatusCode.Success : StatusCode.Error_InvalidGauge;
     }
   }
 }

@@ -25,7 +25,7 @@ namespace EvraNo.Graphics
         {
             parametrization_t retp = new parametrization_t();
 
-            using (SKPath temI = new SKPath())
+            using (SKPath segmentPath = new SKPath())
             {
                 using (SKPathMeasure meas = new SKPathMeasure())
                 {
@@ -62,11 +62,11 @@ namespace EvraNo.Graphics
                                     // Each curve is copied alone into a scratch path so
                                     // SKPathMeasure reports only this segment's length, not the
                                     // whole contour's.
-                                    temI.Reset();
+                                    segmentPath.Reset();
 
-                                    temI.MoveTo(pts[0]);
-                                    temI.CubicTo(pts[1], pts[2], pts[3]);
-                                    meas.SetPath(temI, false);
+                                    segmentPath.MoveTo(pts[0]);
+                                    segmentPath.CubicTo(pts[1], pts[2], pts[3]);
+                                    meas.SetPath(segmentPath, false);
 
                                     retp.Add(meas.Length);
 
@@ -75,11 +75,11 @@ namespace EvraNo.Graphics
                                 }
                                 case SKPathVerb.Quad:
                                 {
-                                    temI.Reset();
+                                    segmentPath.Reset();
 
-                                    temI.MoveTo(pts[0]);
-                                    temI.QuadTo(pts[1], pts[2]);
-                                    meas.SetPath(temI, false);
+                                    segmentPath.MoveTo(pts[0]);
+                                    segmentPath.QuadTo(pts[1], pts[2]);
+                                    meas.SetPath(segmentPath, false);
 
                                     retp.Add(meas.Length);
 
@@ -89,13 +89,13 @@ namespace EvraNo.Graphics
                                 }
                                 case SKPathVerb.Conic:
                                 {
-                                    temI.Reset();
+                                    segmentPath.Reset();
 
-                                    temI.MoveTo(pts[0]);
+                                    segmentPath.MoveTo(pts[0]);
                                     // ConicWeight belongs to the verb just returned by Next, so it
                                     // is read here before advancing.
-                                    temI.ConicTo(pts[1], pts[2], iter.ConicWeight());
-                                    meas.SetPath(temI, false);
+                                    segmentPath.ConicTo(pts[1], pts[2], iter.ConicWeight());
+                                    meas.SetPath(segmentPath, false);
 
                                     retp.Add(meas.Length);
 
@@ -213,8 +213,8 @@ namespace EvraNo.Graphics
             SKPoint retp = new SKPoint(0, 0);
 
             parametrization_t parametrization = param.parametrization;
-            float f1 = pointIn.Y;
-            float f2 = pointIn.X;
+            float normalOffset = pointIn.Y;
+            float distance = pointIn.X;
 
             using (SKPath.RawIterator iter = param.path.CreateRawIterator())
             {
@@ -229,9 +229,9 @@ namespace EvraNo.Graphics
                 // Move is always consumed, even when X is 0 or less, so lastPoint and
                 // lastMovePoint are set before interpolating. A remainder exactly equal to a
                 // length stays on that segment, at its end.
-                while ((pathVerb != SKPathVerb.Done) && ((f2 > parametrization[lastParam]) || (pathVerb == SKPathVerb.Move)))
+                while ((pathVerb != SKPathVerb.Done) && ((distance > parametrization[lastParam]) || (pathVerb == SKPathVerb.Move)))
                 {
-                    f2 = f2 - parametrization[lastParam];
+                    distance = distance - parametrization[lastParam];
 
                     switch (pathVerb)
                     {
@@ -268,7 +268,7 @@ namespace EvraNo.Graphics
                     {
                         // Close is treated as a straight line from the last point back to the
                         // contour's start point.
-                        float fract = f2 / parametrization[lastParam];
+                        float fract = distance / parametrization[lastParam];
                         float onPointX = lastPoint.X * (1.0f - fract) + lastMovePoint.X * fract;
                         float onPointY = lastPoint.Y * (1.0f - fract) + lastMovePoint.Y * fract;
                         retp.X = (onPointX);
@@ -279,7 +279,7 @@ namespace EvraNo.Graphics
                         float dx = -(lastPoint.X - lastMovePoint.X);
                         float dy = -(lastPoint.Y - lastMovePoint.Y);
 
-                        fract = f1 / parametrization[lastParam];
+                        fract = normalOffset / parametrization[lastParam];
                         retp.X = (onPointX + (-dy * fract));
                         retp.Y = (onPointY + (dx * fract));
 
@@ -287,7 +287,7 @@ namespace EvraNo.Graphics
                     }
                     case SKPathVerb.Line:
                     {
-                        float fract = f2 / parametrization[lastParam];
+                        float fract = distance / parametrization[lastParam];
                         // fract runs from 0 at lastPoint to 1 at the segment end.
                         float onPointX = lastPoint.X * (1.0f - fract) + pts[1].X * fract;
                         float onPointY = lastPoint.Y * (1.0f - fract) + pts[1].Y * fract;
@@ -302,7 +302,7 @@ namespace EvraNo.Graphics
                         float dx = -(lastPoint.X - pts[1].X);
                         float dy = -(lastPoint.Y - pts[1].Y);
 
-                        fract = f1 / parametrization[lastParam];
+                        fract = normalOffset / parametrization[lastParam];
                         retp.X = (onPointX + (-dy * fract));
                         retp.Y = (onPointY + (dx * fract));
 
@@ -312,7 +312,7 @@ namespace EvraNo.Graphics
                     {
                         // The cubic parameter t is taken as the fraction of the measured segment
                         // length.
-                        float fract = f2 / parametrization[lastParam];
+                        float fract = distance / parametrization[lastParam];
                         float fract2 = fract;
                         float fract_1 = (1.0f - fract);
                         float fract2_ = fract2 * fract2;
@@ -335,7 +335,7 @@ namespace EvraNo.Graphics
 
                         // The tangent is divided by its own length, because the derivative's
                         // magnitude is not the segment length.
-                        fract = f1 / (float)Math.Sqrt(dx * dx + dy * dy);
+                        fract = normalOffset / (float)Math.Sqrt(dx * dx + dy * dy);
                         retp.X = (retp.X + (-dy * fract));
                         retp.Y = (retp.Y + (dx * fract));
                         break;
@@ -355,9 +355,9 @@ namespace EvraNo.Graphics
 
                             using (SKPathMeasure meas = new SKPathMeasure(segment, false))
                             {
-                                meas.GetPositionAndTangent(f2, out SKPoint onPoint, out SKPoint tangent);
-                                retp.X = (onPoint.X + (-tangent.Y * f1));
-                                retp.Y = (onPoint.Y + (tangent.X * f1));
+                                meas.GetPositionAndTangent(distance, out SKPoint onPoint, out SKPoint tangent);
+                                retp.X = (onPoint.X + (-tangent.Y * normalOffset));
+                                retp.Y = (onPoint.Y + (tangent.X * normalOffset));
                             }
                         }
                         break;

@@ -435,42 +435,42 @@ namespace PassThruScopeIntLib
             //Initialize to always failure.
             hWndPage = IntPtr.Zero;
             // hWndPage stays zero unless the page is fully built and registered.
-            DataViewInfo p = new DataViewInfo();
+            DataViewInfo pViewInfo = new DataViewInfo();
 
             //Setup the vehicle connection context on a default device type.
-            p.ContainerVehicle = new Vehicle();
-            p.ContainerVehicle.CreateVehicleDataSource();
-            p.ContainerVehicle.ConnectedDataSource.SetDesiredDeviceType(VehicleDeviceType.PassThruScopeRedirect);
+            pViewInfo.ContainerVehicle = new Vehicle();
+            pViewInfo.ContainerVehicle.CreateVehicleDataSource();
+            pViewInfo.ContainerVehicle.ConnectedDataSource.SetDesiredDeviceType(VehicleDeviceType.PassThruScopeRedirect);
             // The page starts disconnected; the connection is only requested when the user clicks
             // Connect.
-            p.ContainerVehicle.ConnectedDataSource.RequestConnectionStatus(VehicleDataSource.ConnectionStatus.NotConnected);
+            pViewInfo.ContainerVehicle.ConnectedDataSource.RequestConnectionStatus(VehicleDataSource.ConnectionStatus.NotConnected);
 
             //If we have a datalogger, subscribe.
-            if (p.Logger != null)
+            if (pViewInfo.Logger != null)
             {
-                p.ContainerVehicle.ConnectedDataSource.AddDataSourceOutput(p.Logger);
-                p.ContainerVehicle.ConnectedDataSource.StartMonitoring();
+                pViewInfo.ContainerVehicle.ConnectedDataSource.AddDataSourceOutput(pViewInfo.Logger);
+                pViewInfo.ContainerVehicle.ConnectedDataSource.StartMonitoring();
             }
 
-            p.hWndParent = hWndParent;
+            pViewInfo.hWndParent = hWndParent;
 
             //Use a white background.
             Color windowsBackgroundColor = System.Windows.Media.Color.FromRgb(255, 255, 255);     //R G B
             //Make a child panel with said parent and background color.
-            p.hostPage = VisualHostPage.CreateVisualHostPage(hWndParent, windowsBackgroundColor);
+            pViewInfo.hostPage = VisualHostPage.CreateVisualHostPage(hWndParent, windowsBackgroundColor);
             // This handle is the one returned to the caller and registered in ViewInfoMap.
-            p.hWndHostPage = p.hostPage.hwndSource.Handle;
+            pViewInfo.hWndHostPage = pViewInfo.hostPage.hwndSource.Handle;
 
             //Create the connect button and mouse click event.
-            p.buttonConnect = new Button { Content = "Connect", Margin = new Thickness(4), Padding = new Thickness(4) };
+            pViewInfo.buttonConnect = new Button { Content = "Connect", Margin = new Thickness(4), Padding = new Thickness(4) };
             // Read-only, so it works as a status display only; its text and color are changed by
             // UpdateDashboardInternal.
-            p.textStatus = new TextBox { Text = "--- Loading ---", Margin = new Thickness(4), BorderThickness = new Thickness(1), BorderBrush = Brushes.Black,
+            pViewInfo.textStatus = new TextBox { Text = "--- Loading ---", Margin = new Thickness(4), BorderThickness = new Thickness(1), BorderBrush = Brushes.Black,
                 VerticalAlignment = VerticalAlignment.Center, VerticalContentAlignment = VerticalAlignment.Center, HorizontalContentAlignment = HorizontalAlignment.Center, IsReadOnly = true };
-            p.buttonConnect.Click += p.ToggleConnection;
-            p.buttonLog = new Button { Content = "Start Log File", Margin = new Thickness(4), Padding = new Thickness(4) };
-            p.buttonLog.Click += p.OnLogFile;
-            p.logStatus = new Label { Content = "", VerticalAlignment = VerticalAlignment.Center };
+            pViewInfo.buttonConnect.Click += pViewInfo.ToggleConnection;
+            pViewInfo.buttonLog = new Button { Content = "Start Log File", Margin = new Thickness(4), Padding = new Thickness(4) };
+            pViewInfo.buttonLog.Click += pViewInfo.OnLogFile;
+            pViewInfo.logStatus = new Label { Content = "", VerticalAlignment = VerticalAlignment.Center };
 
 
             StackPanel radioAndStatus = new StackPanel
@@ -479,15 +479,15 @@ namespace PassThruScopeIntLib
                 Background = Brushes.Cornsilk
             };
             radioAndStatus.Children.Add(new Label { Content = "Status: ", VerticalAlignment = VerticalAlignment.Center });
-            radioAndStatus.Children.Add(p.textStatus);
-            radioAndStatus.Children.Add(p.buttonConnect);
+            radioAndStatus.Children.Add(pViewInfo.textStatus);
+            radioAndStatus.Children.Add(pViewInfo.buttonConnect);
 
             Button choosePidButton = new Button { Content = "Choose Data", Margin = new Thickness(4), Padding = new Thickness(4) };
-            choosePidButton.Click += p.OnPidsSelected;
+            choosePidButton.Click += pViewInfo.OnPidsSelected;
             radioAndStatus.Children.Add(choosePidButton);
 
-            radioAndStatus.Children.Add(p.buttonLog);
-            radioAndStatus.Children.Add(p.logStatus);
+            radioAndStatus.Children.Add(pViewInfo.buttonLog);
+            radioAndStatus.Children.Add(pViewInfo.logStatus);
 
 
             // Three equal star-width columns hold name, value and units. Row 0 is an auto-height
@@ -543,7 +543,7 @@ namespace PassThruScopeIntLib
             contentGrid.Children.Add(pidUnitTitleLabel);
 
             //Repopulate these parameters.
-            foreach (uint pid in p.PidDesiredList)
+            foreach (uint pid in pViewInfo.PidDesiredList)
             {
                 contentGrid.RowDefinitions.Add(new RowDefinition
                 {
@@ -553,7 +553,7 @@ namespace PassThruScopeIntLib
             }
 
             // Kept so RepopulateGridView can rebuild the rows below the header.
-            p.contentGrid = contentGrid;
+            pViewInfo.contentGrid = contentGrid;
             
             ScrollViewer sv = new ScrollViewer
             {
@@ -569,13 +569,13 @@ namespace PassThruScopeIntLib
             outerStack.Children.Add(radioAndStatus);
             outerStack.Children.Add(sv);
 
-            p.hostPage.Content = outerStack;
+            pViewInfo.hostPage.Content = outerStack;
 
             // The map is keyed by the host page handle, not the parent handle. The same handle is
             // returned to the caller, and it is what the update, destroy and gauge entry points
             // must be given.
-            ViewInfoMap.Add(p.hWndHostPage, p);
-            hWndPage = p.hWndHostPage;
+            ViewInfoMap.Add(pViewInfo.hWndHostPage, pViewInfo);
+            hWndPage = pViewInfo.hWndHostPage;
 
             return StatusCode.Success;
         }
@@ -586,8 +586,8 @@ namespace PassThruScopeIntLib
         /// <param name="hWndDashboard">Dashboard window handle to destroy.</param>
         public static StatusCode DestroyDataViewInternal(IntPtr hWndDashboard)
         {
-            DataViewInfo p;
-            if(!ViewInfoMap.TryGetValue(hWndDashboard, out p))
+            DataViewInfo pViewInfo;
+            if(!ViewInfoMap.TryGetValue(hWndDashboard, out pViewInfo))
             {
                 return StatusCode.Error_InvalidDashboard;
             }
@@ -596,13 +596,13 @@ namespace PassThruScopeIntLib
             ViewInfoMap.Remove(hWndDashboard);
             // An active log is closed by the log button's own handler, then the subscriptions,
             // the worker and the device connection end with the page.
-            if (p.Logger != null)
+            if (pViewInfo.Logger != null)
             {
-                p.OnLogFile(null, EventArgs.Empty);
+                pViewInfo.OnLogFile(null, EventArgs.Empty);
             }
-            p.ContainerVehicle.ConnectedDataSource.UnsubscribeAndUnmonitorAllItemUpdates();
-            p.ContainerVehicle.DestroyVehicleDataSource();
-            p.hostPage.hwndSource.Dispose();
+            pViewInfo.ContainerVehicle.ConnectedDataSource.UnsubscribeAndUnmonitorAllItemUpdates();
+            pViewInfo.ContainerVehicle.DestroyVehicleDataSource();
+            pViewInfo.hostPage.hwndSource.Dispose();
 
             return StatusCode.Success;
         }
@@ -620,92 +620,92 @@ namespace PassThruScopeIntLib
             try
             {
 
-                DataViewInfo p;
-                if (!ViewInfoMap.TryGetValue(hWndDashboard, out p))
+                DataViewInfo pViewInfo;
+                if (!ViewInfoMap.TryGetValue(hWndDashboard, out pViewInfo))
                 {
                     return StatusCode.Error_InvalidDashboard;
                 }
 
                 //Update connection state, if changed.
-                if (p.lastStatus != p.ContainerVehicle.ConnectedDataSource.Status)
+                if (pViewInfo.lastStatus != pViewInfo.ContainerVehicle.ConnectedDataSource.Status)
                 {
-                    p.lastStatus = p.ContainerVehicle.ConnectedDataSource.Status;
+                    pViewInfo.lastStatus = pViewInfo.ContainerVehicle.ConnectedDataSource.Status;
 
-                    switch (p.lastStatus)
+                    switch (pViewInfo.lastStatus)
                     {
                         // Every status sets the text, the background color and the connect button
                         // caption together, so they always describe the same state.
                         case VehicleDataSource.ConnectionStatus.NotConnected:
-                            p.textStatus.Text = "Not Connected";
-                            p.textStatus.Background = System.Windows.Media.Brushes.IndianRed;
-                            p.buttonConnect.Content = "Connect";
+                            pViewInfo.textStatus.Text = "Not Connected";
+                            pViewInfo.textStatus.Background = System.Windows.Media.Brushes.IndianRed;
+                            pViewInfo.buttonConnect.Content = "Connect";
                             break;
 
                         case VehicleDataSource.ConnectionStatus.Connected:
-                            p.textStatus.Text = "Connected";
-                            p.textStatus.Background = System.Windows.Media.Brushes.LightGreen;
-                            p.buttonConnect.Content = "Disconnect";
+                            pViewInfo.textStatus.Text = "Connected";
+                            pViewInfo.textStatus.Background = System.Windows.Media.Brushes.LightGreen;
+                            pViewInfo.buttonConnect.Content = "Disconnect";
                             break;
 
                         case VehicleDataSource.ConnectionStatus.Connecting:
-                            p.textStatus.Text = "Connecting";
-                            p.textStatus.Background = System.Windows.Media.Brushes.LightYellow;
-                            p.buttonConnect.Content = "Disconnect";
+                            pViewInfo.textStatus.Text = "Connecting";
+                            pViewInfo.textStatus.Background = System.Windows.Media.Brushes.LightYellow;
+                            pViewInfo.buttonConnect.Content = "Disconnect";
                             break;
                     }
                 }
 
-                if (p.Logger != null)
+                if (pViewInfo.Logger != null)
                 {
                     // Shows the file name, a tab, then the writer's estimated size as a readable
                     // string, refreshed on every update call.
-                    p.logStatus.Content = p.LoggerFile + "\t" + Misc.GetFileSizeAsNiceString(p.Logger.m_estimatedSize);
+                    pViewInfo.logStatus.Content = pViewInfo.LoggerFile + "\t" + Misc.GetFileSizeAsNiceString(pViewInfo.Logger.m_estimatedSize);
                 }
 
                 //Gather updated data and set visible values.
-                lock (p.PidValueStorage)
+                lock (pViewInfo.PidValueStorage)
                 {
                     // Rows are refreshed only once at least one value has arrived. Until then
                     // every value cell keeps the "-" placed there by RepopulateGridView.
-                    if (p.PidValueStorage.Count > 0)
+                    if (pViewInfo.PidValueStorage.Count > 0)
                     {
                         string displayString = "";
-                        foreach (DataValue value in p.PidValueStorage.Values)
+                        foreach (DataValue value in pViewInfo.PidValueStorage.Values)
                         {
                             string PidValue = string.Format("{0} {1}", value.Value?.ToString(), value.Unit.ShortString);
                             displayString += PidValue;
                         }
 
-                        lock (p.PidDesiredList)
+                        lock (pViewInfo.PidDesiredList)
                         {
                             //Make rows for the PIds that are desired.
-                            foreach (uint pid in p.PidDesiredList)
+                            foreach (uint pid in pViewInfo.PidDesiredList)
                             {
                                 // Read once per PID; a PID seen for the first time gets this as
                                 // its initial last-update time.
                                 ulong CurrentTime = Time.GetCurrentTimeMillis();
 
-                                if (!p.PidValueLastUpdateTime.ContainsKey(pid))
+                                if (!pViewInfo.PidValueLastUpdateTime.ContainsKey(pid))
                                 {
-                                    p.PidValueLastUpdateTime[pid] = CurrentTime;
+                                    pViewInfo.PidValueLastUpdateTime[pid] = CurrentTime;
                                 }
                                 // A null last value makes the first real value count as a change,
                                 // which stamps the update time.
-                                if (!p.PidValueLastValue.ContainsKey(pid))
+                                if (!pViewInfo.PidValueLastValue.ContainsKey(pid))
                                 {
-                                    p.PidValueLastValue[pid] = null;
+                                    pViewInfo.PidValueLastValue[pid] = null;
                                 }
 
-                                if (p.PidValueLabels.ContainsKey(pid))
+                                if (pViewInfo.PidValueLabels.ContainsKey(pid))
                                 {
                                     // Support status is read only from the "obdii" module entry of
                                     // ModulePidStatus, whichever module the PID was picked under.
-                                    switch(p.ContainerVehicle.ModulePidStatus["obdii"][pid].Status)
+                                    switch(pViewInfo.ContainerVehicle.ModulePidStatus["obdii"][pid].Status)
                                     {
                                         case VehiclePidStatus.SupportedStatusEnum.Supported:
                                             // A PID with no value yet keeps its cell until one
                                             // arrives; the other rows are still refreshed.
-                                            if (!p.PidValueStorage.TryGetValue(pid, out DataValue pidValue))
+                                            if (!pViewInfo.PidValueStorage.TryGetValue(pid, out DataValue pidValue))
                                             {
                                                 break;
                                             }
@@ -714,25 +714,25 @@ namespace PassThruScopeIntLib
                                             // box: its SelectedIndex indexes
                                             // PidUnitDropDownOptions, which holds the units in the
                                             // same order as the combo box items.
-                                            p.PidValueLabels[pidValue.PidKey].Content = pidValue.ToUnit(p.PidUnitDropDownOptions[pidValue.PidKey][p.PidUnitDropDowns[pidValue.PidKey].SelectedIndex]);
+                                            pViewInfo.PidValueLabels[pidValue.PidKey].Content = pidValue.ToUnit(pViewInfo.PidUnitDropDownOptions[pidValue.PidKey][pViewInfo.PidUnitDropDowns[pidValue.PidKey].SelectedIndex]);
                                             // object.Equals compares the boxed values, so the
                                             // last-update time moves only when the value actually
                                             // changes. A repeated identical value keeps the
                                             // earlier timestamp.
-                                            if (!object.Equals(p.PidValueLastValue[pid], pidValue.Value))
+                                            if (!object.Equals(pViewInfo.PidValueLastValue[pid], pidValue.Value))
                                             {
-                                                p.PidValueLastUpdateTime[pid] = CurrentTime;
-                                                p.PidValueLastValue[pid] = pidValue.Value;
+                                                pViewInfo.PidValueLastUpdateTime[pid] = CurrentTime;
+                                                pViewInfo.PidValueLastValue[pid] = pidValue.Value;
                                             }
                                             break;
                                         case VehiclePidStatus.SupportedStatusEnum.NotSupported:
-                                            p.PidValueLabels[pid].Content = "Not Supported";
+                                            pViewInfo.PidValueLabels[pid].Content = "Not Supported";
                                             break;
                                         case VehiclePidStatus.SupportedStatusEnum.Unchecked:
-                                            p.PidValueLabels[pid].Content = "Detecting...";
+                                            pViewInfo.PidValueLabels[pid].Content = "Detecting...";
                                             break;
                                         default:
-                                            p.PidValueLabels[pid].Content = "Error";
+                                            pViewInfo.PidValueLabels[pid].Content = "Error";
                                             break;
                                     }
                                 }

@@ -5,21 +5,21 @@ namespace EvraNo.VehicleApi
 {
     class TranslatedString
     {
-        private const string DefaultLangauge = "en"; //Language code used when the application's language is not specified, or a language code does not exist.
-        public static string CurrentLangauge; //If specified, this is the language code that is used when requesting a translation. Otherwise use the system languge configuration.
+        private const string DefaultLanguage = "en"; //Language code used when the application's language is not specified, or a language code does not exist.
+        public static string CurrentLanguage; //If specified, this is the language code that is used when requesting a translation. Otherwise use the system languge configuration.
         private Dictionary<string, string> Translations;
 
         public static implicit operator string(TranslatedString ts)
         {
-            var Lang = CurrentLangauge ?? CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+            var Lang = CurrentLanguage ?? CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
 
             if (ts.Translations.ContainsKey(Lang))
             {
                 return ts.Translations[Lang];
             }
-            else if (ts.Translations.ContainsKey(DefaultLangauge))
+            else if (ts.Translations.ContainsKey(DefaultLanguage))
             {
-                return ts.Translations[DefaultLangauge];
+                return ts.Translations[DefaultLanguage];
             }
             else
             {
@@ -40,7 +40,7 @@ namespace EvraNo.VehicleApi
         public TranslatedString(string Default)
         {
             Translations = new Dictionary<string, string>();
-            Translations.Add(DefaultLangauge, Default);
+            Translations.Add(DefaultLanguage, Default);
         }
 
         public void AddTranslation(string LangCode, string Translation)

@@ -1195,7 +1195,7 @@ namespace PassThruScopeIntLib
                 // been placed.
                 foreach(ParameterSelectionData pd in mod.Parameters)
                 {
-                    ((TreeViewItem)mod.TreeItem).Items.Add(pd.TreeItem);
+                    mod.TreeItem.Items.Add(pd.TreeItem);
                 }
             }
             #endregion

@@ -58,7 +58,7 @@ namespace EvraNo.VehicleApi
 			{
 				// Each entry's own PidKey must equal its dictionary key, or the monitoring lookups
 				// by key will miss.
-				DataItemDictionary.Add(MasterPidInfoList[PidKey].PidKey, (DataItemInfo)MasterPidInfoList[PidKey]);
+				DataItemDictionary.Add(MasterPidInfoList[PidKey].PidKey, MasterPidInfoList[PidKey]);
 			}
 
 			// Support status lives on the vehicle and is shared by key, so detection results

@@ -32,7 +32,7 @@ namespace EvraNo.VehicleApi
 
         public uint GetHeaderUint()
         {
-            return (uint)Header[3] + ((uint)Header[2] << 8) + ((uint)Header[1] << 16) + ((uint)Header[0] << 24);
+            return Header[3] + ((uint)Header[2] << 8) + ((uint)Header[1] << 16) + ((uint)Header[0] << 24);
         }
 
         public void SetHeaderUint(uint NewHeader)
